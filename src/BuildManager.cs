@@ -1,0 +1,43 @@
+using UnityEngine;
+using ChartboostSDK;
+using UnityEngine.Analytics;
+using UnityEngine.UI;
+using System.Security.Cryptography;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.SceneManagement;
+
+public class BuildManager : MonoBehaviour
+{
+	//singleton access
+	public static BuildManager instance = null;
+
+	public PublisherList _CurrentPublisher;
+	public MarketplaceList _CurrentMarketPlace;
+
+	public static PublisherList currentPublisher;
+	public static MarketplaceList currentMarketPlace;
+
+	void Awake ()
+	{
+		if (instance == null)
+		{
+			instance = this;
+
+			DontDestroyOnLoad(this.gameObject);
+		}
+		else
+		{
+			DestroyImmediate(this.gameObject);
+		}
+		
+		// Also runs on a duplicate after DestroyImmediate, so the last loaded copy's inspector
+		// values end up in the statics.
+		currentPublisher = _CurrentPublisher;
+		currentMarketPlace = _CurrentMarketPlace;
+	}
+
+	void Start() {
+		currentPublisher = _CurrentPublisher;
+		currentMarketPlace = _CurrentMarketPlace;
+	}
+}
