@@ -619,7 +619,7 @@ public class BatsmanController : MonoBehaviour
     void setShotTiming()
     {
         // Both testing overrides skip the real timing, so timeLeft has no effect on the result.
-        if (FullGameManager.instance.gameTestingMode == FullGameManager.GameTestingMode.VIRAT_MODE) {
+        if (FullGameManager.instance.gameTestingMode == FullGameManager.GameTestingMode.CALMELIX_MODE) {
             myShotTime = ShotTime.FOUR;
         } else if ((int)FullGameManager.instance.gameTestingMode == 0 && timingTesting) {
             switch (myTestingShotTime) {

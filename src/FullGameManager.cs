@@ -1182,7 +1182,7 @@ public class FullGameManager : MonoBehaviour
             return wasWinWithWicketsLeftTargetAchieved(value);
         }
 
-        if (requiredObjectType == ObjectiveType.SCORE_WITH_CALMELIX)
+        if (requiredObjectType == ObjectiveType.SCORE_WITH_VIRAT)
         {
             return wasScoreWithCalmelixTargetAchieved(value);
         }
@@ -1966,7 +1966,7 @@ public class FullGameManager : MonoBehaviour
             return string.Empty;
         }
 
-        if (requiredObjectType == ObjectiveType.SCORE_WITH_CALMELIX)
+        if (requiredObjectType == ObjectiveType.SCORE_WITH_VIRAT)
         {
             return "(" + (value - player1.game_Runs) + " runs left)";
         }

@@ -487,7 +487,7 @@ public class FullGameUI : MonoBehaviour
         pauseMenu_UI.checkPreviousSettings();
         
         // Deactivate the 3D text for Career mode
-        if (SuperGameManager.instance.currentGame == SuperGameManager.Scene1Screen.CAREER)
+        if (SuperGameManager.instance.currentGame == SuperGameManager.GameModes.CAREER_MODE)
             _3DText.gameObject.SetActive(false);
         
         // Setup powerup notification animation sequence
@@ -819,7 +819,7 @@ public class FullGameUI : MonoBehaviour
 
             // In CAREER mode the challenger objectives are shown and the career ones hidden, and
             // the reverse in every other mode.
-            if (SuperGameManager.instance.currentGame == SuperGameManager.Scene1Screen.CAREER)
+            if (SuperGameManager.instance.currentGame == SuperGameManager.GameModes.CAREER_MODE)
             {
                 objectivesChallenger.SetActive(true);
                 objectivesCareer.SetActive(false);
@@ -935,8 +935,8 @@ public class FullGameUI : MonoBehaviour
         // The match result comes only from the batting simulation's return value.
         bool isPlayerTeamWon = MatchSimulator.instance.simulateBattingForPlayerTeam();
         FullGameManager.instance.currentGameResult = isPlayerTeamWon 
-            ? FullGameManager.GameResult.win 
-            : FullGameManager.GameResult.loss;
+            ? FullGameManager.GameResult.WIN 
+            : FullGameManager.GameResult.LOSS;
         FullGameManager.instance.addPointsAndSimulateOtherGames(isPlayerTeamWon);
         showGameOverScreen(3);
     }

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using JsonSaveLoadManager;
 using DG;
 using DG.Tweening.Core;
 using UnityEngine.SceneManagement;

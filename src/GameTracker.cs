@@ -1,5 +1,4 @@
 using UnityEngine;
-using ChartboostSDK;
 using UnityEngine.Analytics;
 using UnityEngine.UI;
 using System.Security.Cryptography;

@@ -9,8 +9,13 @@ public class SuperGameManager : MonoBehaviour
 
     public enum GameModes
     {
-        REWARDS_MODE,
+        REWARD_MODE,
         CAREER_MODE,
+        RANDOM_MODE,
+        GLOBAL_LEAGUE_MATCH,
+        POWERPLAY_MODE,
+        ONE_GAME,
+        BARISAL_RIDERS,
         CHAMPIONS_TROPHY
     }
 

@@ -43,7 +43,7 @@ public class TutorialManager : MonoBehaviour
         showButtonsInDefaultCondition();
 
         // The rewards mode never shows tutorials.
-        if (SuperGameManager.instance.currentGame == SuperGameManager.GameModes.REWARDS_MODE)
+        if (SuperGameManager.instance.currentGame == SuperGameManager.GameModes.REWARD_MODE)
             return;
         if (gameLevelNumber == 1)
         {

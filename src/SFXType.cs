@@ -1,0 +1,7 @@
+/// <summary>
+/// Sound effect names; the name itself is the SoundManager clip name.
+/// </summary>
+public enum SFXType
+{
+	BowlerFast, BowlerSpin
+}

@@ -1,0 +1,86 @@
+// Stands in for the Nazara publisher SDK: the NSDK component (ads, permission request), device facts and analytics.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+namespace NazaraUnityWrapper
+{
+	public class NSDK : MonoBehaviour
+	{
+		/// <summary>Set by the host or a test: whether an ad is loaded and can be shown.</summary>
+		public static bool videoAvailable = true, interstitialAvailable = true;
+
+		static NSDK current;
+		/// <summary>The SDK's kept object; made on first use when no scene holds one.</summary>
+		public static NSDK instance => current != null ? current : current = new GameObject("NSDK").AddComponent<NSDK>();
+
+		void Awake()
+		{
+			if (current != null && current != this) { Destroy(gameObject); return; }
+			current = this;
+			DontDestroyOnLoad(gameObject);
+		}
+
+		public bool isVideoAvailable() => videoAvailable;
+		public bool IsReady() => interstitialAvailable;
+		public void ShowVideo() => Show(videoAvailable, "OnVideoAdFinished");
+		public void ShowInterstitial() => Show(interstitialAvailable, "OnInterstitialAdFinished");
+
+		void Show(bool available, string finished)
+		{
+			if (available) StartCoroutine(FullScreenAd(finished));
+			else Debug.LogWarning("NSDK: no ad loaded");
+		}
+
+		// The ad's screen opens on the next frame: the app loses focus, the ad is watched to its end and reported
+		// with a message to every live object (GenericAdManager takes it), then the app regains focus.
+		IEnumerator FullScreenAd(string finished)
+		{
+			yield return null;
+			Engine.SetPaused(true);
+			foreach (GameObject go in FindObjectsOfType<MonoBehaviour>().Select(b => b.gameObject).Distinct().ToArray())
+				go.SendMessage(finished, SendMessageOptions.DontRequireReceiver);
+			Engine.SetPaused(false);
+		}
+
+		/// <summary>The native permission dialog; the stand-in's user grants everything.</summary>
+		public void AskPermissionWrapper() => File.WriteAllText(NAZARASDK.Util.GrantFile, "granted");
+
+		public void onAskPermission(bool granted) => Debug.Log("NSDK: permissions granted " + granted);
+	}
+}
+
+namespace NAZARASDK
+{
+	public static class Util
+	{
+		/// <summary>Device facts the host or a test may set.</summary>
+		public static string appVersion = "1.0", userId = "device-user";
+		public static bool online = true;
+		public static int lifeTimeDay = 1, lifeTimeSessionNumber = 1;
+
+		// Grants live with the app's data, as they do with an install.
+		internal static string GrantFile => Path.Combine(Application.persistentDataPath, "NazaraPermissions");
+		public static bool hasPermissionGranted(string permission) => File.Exists(GrantFile);
+
+		public static string getAppVersion() => appVersion;
+		public static string getCurrentDate() => DateTime.Now.ToString("yyyy-MM-dd");
+		public static string getCurrentTime() => DateTime.Now.ToString("HH:mm:ss");
+		public static string getUserId() => userId;
+		public static bool isOnline() => online;
+		public static int getLifeTimeDay() => lifeTimeDay;
+		public static int getLifeTimeSessionNumber() => lifeTimeSessionNumber;
+	}
+
+	public static class Analytics
+	{
+		/// <summary>Every event logged, in order: which service ("Flurry" or "TD"), its name and a copy of its parameters.</summary>
+		public static readonly List<(string service, string name, Dictionary<string, string> parameters)> events = new();
+
+		public static void FlurryLogEvent(string eventName, Dictionary<string, string> parameters) => events.Add(("Flurry", eventName, new Dictionary<string, string>(parameters)));
+		public static void TDLogEvent(string eventName, Dictionary<string, string> parameters) => events.Add(("TD", eventName, new Dictionary<string, string>(parameters)));
+	}
+}

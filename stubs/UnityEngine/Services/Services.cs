@@ -1,0 +1,47 @@
+// Stands in for Unity Analytics, RemoteSettings and the Android JNI bridge: plain, no device or server behind them.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Analytics
+{
+	public enum AnalyticsResult { Ok, NotInitialized, AnalyticsDisabled, TooManyItems, SizeLimitReached, TooManyRequests, InvalidData, UnsupportedPlatform }
+
+	public static class Analytics
+	{
+		public static AnalyticsResult CustomEvent(string customEventName) => AnalyticsResult.Ok;
+		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData) => AnalyticsResult.Ok;
+	}
+}
+
+namespace UnityEngine
+{
+	public static class RemoteSettings
+	{
+		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+		public delegate void UpdatedEventHandler();
+		public static event UpdatedEventHandler Updated;
+
+		public static bool GetBool(string key) => values.TryGetValue(key, out object v) && v is bool b && b;
+
+		// Host/test side: the value the server would send for key (null removes it); ForceUpdate then delivers them.
+		public static void Set(string key, object value)
+		{
+			if (value == null) values.Remove(key);
+			else values[key] = value;
+		}
+
+		public static void ForceUpdate() { Updated?.Invoke(); }
+	}
+
+	public static class AndroidJNI
+	{
+		public static IntPtr FindClass(string name) => IntPtr.Zero;
+		public static IntPtr GetStaticFieldID(IntPtr clazz, string name, string sig) => IntPtr.Zero;
+		public static int GetStaticIntField(IntPtr clazz, IntPtr fieldID) => 0;
+	}
+
+	public class AndroidJavaObject
+	{
+	}
+}
