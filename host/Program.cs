@@ -1,0 +1,126 @@
+// The start: does what Unity's player does for the game - registers its three scenes, loads the first and
+// runs frames, driven by one typed command a line.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Host
+{
+	public const string Usage = "usage: Host [--data DIR]   commands: wait S | click NAME | key NAME | focus off|on | show | quit";
+
+	// Where the game's log lines and the commands' answers go.
+	public static TextWriter Out = Console.Out;
+	static int exceptionsPrinted;
+
+	// Registers the scenes, starts a fresh engine on the data folder and loads scene 0.
+	public static void Setup(string dataPath)
+	{
+		Engine.RegisterScene(0, "Splash", Scene0.Build);
+		Engine.RegisterScene(1, "MainMenu", Scene1.Build);
+		Engine.RegisterScene(2, "Arcade-V1", Scene2.Build);
+		Directory.CreateDirectory(dataPath);
+		Engine.Reset(dataPath);
+		exceptionsPrinted = 0;
+		Engine.LogSink = Print;
+		Scene0.MakeManagerPrefabs();
+		SceneManager.LoadScene(0);
+		Engine.Step();
+	}
+
+	static void Print(LogType type, string message)
+	{
+		if (type == LogType.Exception) { PrintExceptions(); return; }
+		Out.WriteLine(type == LogType.Log ? message : type.ToString().ToLower() + ": " + message);
+	}
+
+	// Exceptions the scripts logged, each with its stack.
+	static void PrintExceptions()
+	{
+		for (; exceptionsPrinted < Engine.Exceptions.Count; exceptionsPrinted++)
+			Out.WriteLine("exception: " + Engine.Exceptions[exceptionsPrinted]);
+	}
+
+	// Runs one command; returns what it answers (also written to Out).
+	public static string Execute(string commandLine)
+	{
+		string[] w = commandLine.Trim().Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return "";
+		string arg = w.Length > 1 ? w[1].Trim() : "", answer = "";
+		switch (w[0])
+		{
+			case "wait":
+				if (float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float s)) Engine.Run(s);
+				else answer = "wait needs seconds";
+				break;
+			case "click": answer = Click(arg); break;
+			case "key":
+				if (Enum.TryParse(arg, true, out KeyCode key)) { Engine.PressKey(key); Engine.Step(); }
+				else answer = "no key " + arg;
+				break;
+			case "focus":
+				if (arg == "off" || arg == "on") Engine.SetPaused(arg == "off");
+				else answer = "focus off or focus on";
+				break;
+			case "show": answer = string.Join(Environment.NewLine, Show()); break;
+			default: answer = Usage; break;
+		}
+		PrintExceptions();
+		if (answer.Length > 0) Out.WriteLine(answer);
+		return answer;
+	}
+
+	// What a tap does: the active, interactable button (or toggle) of that object name.
+	static string Click(string name)
+	{
+		foreach (Selectable s in UnityEngine.Object.FindObjectsOfType<Selectable>())
+		{
+			if (s.gameObject.name != name || !s.gameObject.activeInHierarchy || !s.IsInteractable()) continue;
+			if (s is Button b) b.onClick.Invoke();
+			else if (s is Toggle t) t.isOn = !t.isOn;
+			else continue;
+			return "";
+		}
+		return "no active button " + name;
+	}
+
+	// The texts on screen, top of the hierarchy first, one a line.
+	public static List<string> Show()
+	{
+		var lines = new List<string>();
+		foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
+			Walk(root.transform, lines);
+		var buttons = UnityEngine.Object.FindObjectsOfType<Selectable>().Where(b => b.gameObject.activeInHierarchy && b.IsInteractable()).Select(b => b.gameObject.name);
+		lines.Add("[buttons] " + string.Join(" ", buttons));
+		return lines;
+	}
+
+	static void Walk(Transform t, List<string> lines)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		foreach (Component c in t.GetComponents<Component>())
+		{
+			string text = c is Text x ? x.text : c is TMP_Text m ? m.text : null;
+			if (!string.IsNullOrWhiteSpace(text)) lines.Add(text.Replace("\r", "").Replace("\n", " / "));
+		}
+		for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), lines);
+	}
+
+	public static int Main(string[] args)
+	{
+		string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".cricket-host");
+		for (int i = 0; i < args.Length; i++)
+		{
+			if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+			else { Console.Error.WriteLine(Usage); return 2; }
+		}
+		Setup(data);
+		string line;
+		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Execute(line);
+		return 0;
+	}
+}
