@@ -8,10 +8,11 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
 
 public static class Host
 {
-	public const string Usage = "usage: Host [--data DIR]   commands: wait S | click NAME | key NAME | focus off|on | show | quit";
+	public const string Usage = "usage: Host [--data DIR] [--market ANDROID_GOOGLEPLAY|ANDROID_GAMESCLUB]   commands: wait S | click NAME | key NAME | focus off|on | show | remote KEY=VALUE... | quit";
 
 	// Where the game's log lines and the commands' answers go.
 	public static TextWriter Out = Console.Out;
@@ -67,6 +68,16 @@ public static class Host
 				else answer = "focus off or focus on";
 				break;
 			case "show": answer = string.Join(Environment.NewLine, Show()); break;
+			case "quit": break;
+			case "remote":
+				// What the remote settings server sends: KEY=VALUE pairs, then the game hears they were fetched.
+				foreach (string kv in arg.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+				{
+					string[] p = kv.Split('=', 2);
+					RemoteSettings.Set(p[0], p.Length < 2 ? null : bool.TryParse(p[1], out bool b) ? b : p[1]);
+				}
+				RemoteSettings.ForceUpdate();
+				break;
 			default: answer = Usage; break;
 		}
 		PrintExceptions();
@@ -80,34 +91,43 @@ public static class Host
 		foreach (Selectable s in UnityEngine.Object.FindObjectsOfType<Selectable>())
 		{
 			if (s.gameObject.name != name || !s.gameObject.activeInHierarchy || !s.IsInteractable()) continue;
-			if (s is Button b) b.onClick.Invoke();
-			else if (s is Toggle t) t.isOn = !t.isOn;
-			else continue;
+			if (!(s is Button) && !(s is Toggle)) continue;
+			// As Unity's event system does, an exception in a handler is logged and play goes on.
+			try { if (s is Button b) b.onClick.Invoke(); else ((Toggle)s).isOn = !((Toggle)s).isOn; }
+			catch (Exception e) { Debug.LogException(e); }
 			return "";
 		}
 		return "no active button " + name;
 	}
 
-	// The texts on screen, top of the hierarchy first, one a line.
+	// The texts on screen, top of the hierarchy first, one a line, then the buttons that can be tapped.
 	public static List<string> Show()
 	{
 		var lines = new List<string>();
+		var buttons = new List<string>();
 		foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
-			Walk(root.transform, lines);
-		var buttons = UnityEngine.Object.FindObjectsOfType<Selectable>().Where(b => b.gameObject.activeInHierarchy && b.IsInteractable()).Select(b => b.gameObject.name);
+			Walk(root.transform, lines, buttons);
 		lines.Add("[buttons] " + string.Join(" ", buttons));
 		return lines;
 	}
 
-	static void Walk(Transform t, List<string> lines)
+	static void Walk(Transform t, List<string> lines, List<string> buttons)
 	{
 		if (!t.gameObject.activeInHierarchy) return;
 		foreach (Component c in t.GetComponents<Component>())
 		{
 			string text = c is Text x ? x.text : c is TMP_Text m ? m.text : null;
 			if (!string.IsNullOrWhiteSpace(text)) lines.Add(text.Replace("\r", "").Replace("\n", " / "));
+			if (c is Selectable s && s.IsInteractable()) buttons.Add(t.name);
 		}
-		for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), lines);
+		// A scroll snap shows only its current page.
+		ScrollSnapBase snap = t.GetComponent<ScrollSnapBase>();
+		for (int i = 0; i < t.childCount; i++)
+		{
+			GameObject child = t.GetChild(i).gameObject;
+			if (snap == null || snap.ChildObjects == null || !snap.ChildObjects.Contains(child) || snap.ChildObjects[snap.CurrentPage] == child)
+				Walk(child.transform, lines, buttons);
+		}
 	}
 
 	public static int Main(string[] args)
@@ -116,11 +136,12 @@ public static class Host
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+			else if (args[i] == "--market" && i + 1 < args.Length && Enum.TryParse(args[i + 1], out Scene0.Marketplace)) i++;
 			else { Console.Error.WriteLine(Usage); return 2; }
 		}
 		Setup(data);
 		string line;
-		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Execute(line);
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit") Execute(line);
 		return 0;
 	}
 }

@@ -53,7 +53,7 @@ static class Scene0
 		InitSceneManager init = Wire.Add<InitSceneManager>("InitSceneManager");
 		init.nsdk = nsdk;
 
-		GameObject canvas = Wire.Add<Canvas>("SplashCanvas").gameObject;
+		GameObject canvas = Wire.Canvas("SplashCanvas");
 		Wire.Add<Image>("SplashImage", canvas);
 		GameObject popup = init.permissionPopup = Wire.Obj("PermissionPopup", canvas, active: false);
 		Wire.Label("PermissionText", popup, "The game needs storage, microphone and location permissions.");

@@ -15,9 +15,10 @@ static class Scene1
 		Wire.Add<SceneLoader>("SceneLoader").nextSceneNumber = 2;
 		Wire.Add<ObjectEnablerDisabler>("ObjectEnablerDisabler");
 		Wire.Add<PlayerLogoLoader>("PlayerLogoLoader");
+		Wire.Add<ShowToast>("ShowToast");
 		LivesManager lives = Wire.Add<LivesManager>("LivesManager");
 		Wire.Add<MainMenu_M>("MainMenu_M");
-		GameObject canvas = Wire.Add<Canvas>("MenuCanvas").gameObject;
+		GameObject canvas = Wire.Canvas("MenuCanvas");
 
 		GameObject bar = Wire.Obj("TopBar", canvas, active: false);
 		bar.AddComponent<TopBar_M>();

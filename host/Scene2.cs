@@ -41,6 +41,7 @@ static class Scene2
 		Wire.Add<MatchSimulator>("MatchSimulator");
 		Wire.Add<DeliverySets>("DeliverySets");
 		Wire.Add<PlayerLogoLoader>("PlayerLogoLoader");
+		Wire.Add<ShowToast>("ShowToast");
 		Wire.Add<LivesManager>("LivesManager");
 		StadiumManager stadium = Wire.Add<StadiumManager>("Stadium");
 		stadium.flameAnimator = Anim(Wire.Obj("Flames", stadium.gameObject), 2f, "PlayFlame");
@@ -95,9 +96,7 @@ static class Scene2
 		cutscene.nonStriker = nonStriker.gameObject;
 		cutscene.characterControllersParent = players;
 		cutscene.outgoingIncomingObject = Wire.Obj("OutgoingIncoming");
-		Wire.Add<TextMeshPro>("3DText");
-
-		UI(game, bat, cutscene);
+		UI(bat, cutscene);
 		Wire.Fill(("teamLogos", 8), ("playerImages", 11), ("bowlerImages", 2), ("LivesManager.energyCount", -1), ("LivesManager.energyTimer", -1),
 			("superShotSpritesActive", 2), ("superShotSpritesNormal", 2), ("swingAssistSpritesActive", 2), ("swingAssistSpritesNormal", 2),
 			("gameOverMessages", 3), ("leaderboardType_Toggles", 3), ("leaderboardType_Image", 3), ("leaderboardType_Selected", 3),
@@ -155,18 +154,21 @@ static class Scene2
 	}
 
 	// The match screens on the game canvas.
-	static void UI(FullGameManager game, BatsmanController bat, CutsceneManager cutscene)
+	static void UI(BatsmanController bat, CutsceneManager cutscene)
 	{
-		GameObject canvas = Wire.Add<Canvas>("GameCanvas").gameObject;
+		GameObject canvas = Wire.Canvas("GameCanvas");
 		FullGameUI ui = canvas.AddComponent<FullGameUI>();
+		ui._3DText = Wire.Add<TextMeshPro>("3DText");
 		ui.FullGameUIPanel = canvas;
 
-		GameObject start = ui.matchStartParent = Wire.Obj("MatchStart", canvas);
+		GameObject start = ui.matchStartParent = Wire.Obj("MatchStart", canvas, active: false);
 		MatchStart_UI startUI = start.AddComponent<MatchStart_UI>();
 		Wire.Label("MatchStartTitle", start, "MATCH START");
 		startUI.targetText = Wire.Label("TargetText", start, "TARGET");
 		Wire.Place(startUI, start, "targetValue");
 		Wire.Place(ui, start, "objectivesCareer", "objectivesChallenger");
+		Wire.Place(startUI, ui.objectivesChallenger, "objectives:3");
+		foreach (Objectives_C o in startUI.objectives) o.showGutter = true;
 		Wire.Button("ContinueButton", start, "CONTINUE", startUI.onClickContinue);
 		Wire.Button("BackButton", start, "BACK", startUI.onCLickBack);
 		ui.screenTransitionPanel = startUI.screenTransitionPanel = Wire.Add<CanvasGroup>("ScreenTransition", canvas, active: false);
@@ -196,11 +198,13 @@ static class Scene2
 		OverChange_UI overUI = over.AddComponent<OverChange_UI>();
 		Wire.Place(overUI, over, "panelHeading", "playerTeamName", "opponentTeamName", "player1Details", "player2Details", "bowlerDetails", "objectivesCareerGO");
 		Wire.Place(overUI, overUI.objectivesCareerGO, "objectives:3");
+		Mid(overUI.objectives);
 		Wire.Place(ui, over, "playerTeamName_OCUI", "opponentTeamName_OCUI", "overs_OCUI", "target_OCUI", "score_OCUI", "teamSheetParent", "bowlerBatsmanDetailsParent", "firstScreenParent");
 		Wire.Button("OverChangeContinueButton", over, "CONTINUE", overUI.OnClickContinue);
 
 		Wire.Place(pause, pause.gameObject, "objectivesCareerGO");
 		Wire.Place(pause, pause.objectivesCareerGO, "objectives:3");
+		Mid(pause.objectives);
 		Wire.Button("ResumeButton", pause.gameObject, "RESUME", pause.onResume);
 		Wire.Button("QuitButton", pause.gameObject, "QUIT", pause.onQuitMatch);
 		Wire.Toggle("SoundToggle", pause.gameObject, "SOUND", pause.onToggleSound);
@@ -242,6 +246,8 @@ static class Scene2
 		Wire.Label("StrikeRateLabel", rewards, "STRIKE RATE");
 		Wire.Place(over, rewards, "strikeRateValue", "objectivesGO", "leaderboardGO", "championsTrophyGO");
 		Wire.Place(over, over.objectivesGO, "objectives:3");
+		Wire.Place(over, over.leaderboardGO, "leaderboardType_Toggles:3", "leaderboardType_Image:3");
+		foreach (Objectives_C o in over.objectives) o.showGutter = o.showOnlyTicks = o.showCompletionStatusInColor = true;
 		over.startPositions_Ticks = new[] { new Vector3(-200, 0, 0), new Vector3(-200, -60, 0), new Vector3(-200, -120, 0) };
 		over.endPositions_Ticks = new[] { new Vector3(-80, 200, 0), new Vector3(0, 220, 0), new Vector3(80, 200, 0) };
 		over.minusOneEnergy_Career = Wire.Rect("MinusOneEnergy", panel, Vector2.zero);
@@ -250,6 +256,12 @@ static class Scene2
 		over.replayButton = Wire.Button("ReplayButton", rewards, "REPLAY", over.OnClickReplayLevelWrapper);
 		Wire.Button("HomeButton", rewards, "HOME", over.onClickBackHome);
 		return over;
+	}
+
+	// Objectives on the screens shown during play: with ticks, progress and colour.
+	static void Mid(List<Objectives_C> objectives)
+	{
+		foreach (Objectives_C o in objectives) o.showGutter = o.showCompletionStatus = o.showCompletionStatusInColor = true;
 	}
 
 	// The animator triggers a script sets: the names behind its hash fields (checked against their values).

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -26,6 +27,7 @@ static class Wire
 	public static GameObject Track(GameObject go, GameObject parent = null, string tag = null, bool active = true)
 	{
 		if (parent != null) go.transform.SetParent(parent.transform, false);
+		if (parent != null && parent.transform is RectTransform) go.AddComponent<RectTransform>();
 		if (tag != null) go.tag = tag;
 		if (!active) go.SetActive(false);
 		made.Add(go);
@@ -34,6 +36,15 @@ static class Wire
 
 	public static T Add<T>(string name, GameObject parent = null, string tag = null, bool active = true) where T : Component
 		=> Obj(name, parent, tag, active).AddComponent<T>();
+
+	// A UI root: everything made under it gets a RectTransform, as UI objects have.
+	public static GameObject Canvas(string name)
+	{
+		GameObject go = Obj(name);
+		go.AddComponent<RectTransform>();
+		go.AddComponent<Canvas>();
+		return go;
+	}
 
 	public static RectTransform Rect(string name, GameObject parent, Vector2 position, bool active = true)
 	{
@@ -69,8 +80,6 @@ static class Wire
 	}
 
 	// The scene's one component of that type (inactive objects included).
-	public static T One<T>() where T : Component => (T)One(typeof(T));
-
 	static Component One(Type t)
 	{
 		foreach (GameObject go in made)
@@ -124,7 +133,11 @@ static class Wire
 					continue;
 				}
 				Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
-				if (et == null || !typeof(Object).IsAssignableFrom(et)) continue;
+				if (et == null || !typeof(Object).IsAssignableFrom(et))
+				{
+					if (v == null && Serialized(ft)) f.SetValue(mb, Default(ft, 0));
+					continue;
+				}
 				var list = (IList)v;
 				if (list == null || list.Count == 0)
 				{
@@ -152,6 +165,22 @@ static class Wire
 		if (t == typeof(AudioClip)) return AudioClip.Create(name, 4 * 44100, 1, 44100, false);
 		var o = t == typeof(Material) ? Mat() : (Object)Activator.CreateInstance(t, true);
 		o.name = name;
+		return o;
+	}
+
+	// What Unity's serializer leaves in a field it never holds null: an empty array or list, or an instance of a
+	// serializable class of the game with its own such fields filled.
+	static bool Serialized(Type t) => t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)
+		|| t.IsClass && t.Assembly == game && t.IsDefined(typeof(SerializableAttribute), false);
+
+	static object Default(Type t, int depth)
+	{
+		if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
+		object o = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+			? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
+		if (depth < 2 && !t.IsGenericType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (!f.IsNotSerialized && f.GetValue(o) == null && Serialized(f.FieldType)) f.SetValue(o, Default(f.FieldType, depth + 1));
 		return o;
 	}
 

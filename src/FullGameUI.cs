@@ -518,7 +518,7 @@ public class FullGameUI : MonoBehaviour
     /// </summary>
     public void StartSimulation()
     {
-        matchStart_UI.onClickContinue();
+        showOverChangeScoreBoard(3);
         event_Game_Start();
     }
     #endregion

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
@@ -10,9 +11,13 @@ public class MatchStart_UI : MonoBehaviour {
 	public CanvasGroup screenTransitionPanel;
 
 	public Text targetText, targetValue;
+	public List<Objectives_C> objectives;
 	private void OnEnable() {
 		event_LevelObjective("Objectivescreenopened");
 		updateFooter();
+		foreach (Objectives_C objective in objectives) {
+			objective.Init(FullGameManager.instance.gameLevel, objectives.IndexOf(objective) + 1);
+		}
 		ScreenManager.instance.ChangeScene2Screen(ScreenManager.Scene2Screens.GAME_START);
 	}
 

@@ -79,6 +79,7 @@ public class TopBar_C : MonoBehaviour
 
     void UpdateEnergyCount()
     {
+        energyCount.text = livesManger.getCurrentLivesMsg();
     }
 
     void OnEnergyChanged(string currentEnergyCount)
