@@ -49,6 +49,11 @@ static class Scene1
 			for (int n = starts[p]; n < (p + 1 < starts.Length ? starts[p + 1] : 56); n++)
 			{
 				LevelIcon_M icon = Wire.Add<LevelIcon_M>("Level" + n, mapC.levelMapPages[p].gameObject);
+				// The icon's number, lock and star images; the lock and stars as texts `show` prints.
+				icon.levelNumberText = Wire.Add<TextMeshProUGUI>("LevelNumber", icon.gameObject);
+				icon.lockIcon = Wire.Label("Lock", icon.gameObject, "locked").gameObject;
+				icon.stars = new GameObject[3];
+				for (int s = 0; s < 3; s++) icon.stars[s] = Wire.Label("Star" + (s + 1), icon.gameObject, "*").gameObject;
 				icon.GetComponent<RectTransform>().anchoredPosition = new Vector2(-400 + 200 * ((n - starts[p]) % 5), 100 - 200 * ((n - starts[p]) / 5));
 				icon.gameObject.AddComponent<Button>().onClick.AddListener(icon.OnClickLevelIcon);
 				mapM.levelIcon_M.Add(icon);
@@ -89,7 +94,7 @@ static class Scene1
 		OutOfResource(canvas);
 		Wire.Add<ScreenTransition>("ScreenTransition", canvas);
 		Wire.Fill(("PlayerLogoLoader.teamLogos", 8), ("playerImages", 11), ("bowlerImages", 2), ("playlist", 2),
-			("LevelIcon_M.stars", 3), ("MatchDetails_C.objectives", 3));
+			("MatchDetails_C.objectives", 3));
 	}
 
 	// The out-of-energy popup, in both scenes.
