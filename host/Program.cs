@@ -12,14 +12,15 @@ using UnityEngine.UI.Extensions;
 
 public static class Host
 {
-	public const string Usage = "usage: Host [--data DIR] [--market ANDROID_GOOGLEPLAY|ANDROID_GAMESCLUB]   commands: wait S | click NAME | key NAME | focus off|on | show | remote KEY=VALUE... | quit";
+	public const string Usage = "usage: Host [--data DIR] [--scene N] [--market ANDROID_GOOGLEPLAY|ANDROID_GAMESCLUB]   commands: wait S | click NAME | key NAME | focus off|on | show | remote KEY=VALUE... | quit";
 
 	// Where the game's log lines and the commands' answers go.
 	public static TextWriter Out = Console.Out;
 	static int exceptionsPrinted;
 
-	// Registers the scenes, starts a fresh engine on the data folder and loads scene 0.
-	public static void Setup(string dataPath)
+	// Registers the scenes, starts a fresh engine on the data folder and loads the first scene (0, or another
+	// one started directly as the editor's Play would).
+	public static void Setup(string dataPath, int scene = 0)
 	{
 		Engine.RegisterScene(0, "Splash", Scene0.Build);
 		Engine.RegisterScene(1, "MainMenu", Scene1.Build);
@@ -29,7 +30,7 @@ public static class Host
 		exceptionsPrinted = 0;
 		Engine.LogSink = Print;
 		Scene0.MakeManagerPrefabs();
-		SceneManager.LoadScene(0);
+		SceneManager.LoadScene(scene);
 		Engine.Step();
 	}
 
@@ -133,13 +134,15 @@ public static class Host
 	public static int Main(string[] args)
 	{
 		string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".cricket-host");
+		int scene = 0;
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+			else if (args[i] == "--scene" && i + 1 < args.Length && int.TryParse(args[i + 1], out scene)) i++;
 			else if (args[i] == "--market" && i + 1 < args.Length && Enum.TryParse(args[i + 1], out Scene0.Marketplace)) i++;
 			else { Console.Error.WriteLine(Usage); return 2; }
 		}
-		Setup(data);
+		Setup(data, scene);
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit") Execute(line);
 		return 0;

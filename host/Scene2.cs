@@ -118,7 +118,7 @@ static class Scene2
 		clips.AddState(null, "Idle", 1f).AddState("triggerTap", "Idle", 1f).AddState("Idle", "Idle", 1f).AddState("Outgoing", "Outgoing", 3f);
 		clips.AddMotion("Idle", Vector3.zero, Vector3.zero);
 		foreach (string shot in Triggers(bat, "56_1_(2800-2835)On", "85__(5510-5590)", "86__(5600-5620)", "87__(5700-5740)", "88__(5800-5840)",
-			"89__(5900-5930)", "90__(5950-5990)", "93_1_(4450-4485)", "94_9_(4800-4800)", "95_1_(5000-5035)", "96_1_(5295-5330)", "97_10_(5515-5550)", "ViratKiss"))
+			"89__(5900-5930)", "90__(5950-5990)", "93_1_(4450-4485)", "94_9_(4800-4800)", "95_1_(5000-5035)", "96_1_(5295-5330)", "97_10_(5515-5550)", "ViratKiss").Except(new[] { "Idle", "Outgoing" }))
 			clips.AddState(shot, shot, 1f).AddMotion(shot, new Vector3(0.5f, 0, 0), new Vector3(0.5f, 0, 0));
 		bat.anim = model.AddComponent<Animator>();
 		bat.anim.runtimeAnimatorController = clips;
@@ -167,7 +167,7 @@ static class Scene2
 		startUI.targetText = Wire.Label("TargetText", start, "TARGET");
 		Wire.Place(startUI, start, "targetValue");
 		Wire.Place(ui, start, "objectivesCareer", "objectivesChallenger");
-		Wire.Place(startUI, ui.objectivesChallenger, "objectives:3");
+		Wire.Place(startUI, ui.objectivesCareer, "objectives:3");
 		foreach (Objectives_C o in startUI.objectives) o.showGutter = true;
 		Wire.Button("ContinueButton", start, "CONTINUE", startUI.onClickContinue);
 		Wire.Button("BackButton", start, "BACK", startUI.onCLickBack);

@@ -408,6 +408,7 @@ public class BatsmanController : MonoBehaviour
         // Opens the single tap window for this delivery. UIOn and UIOff clear firstPress on their
         // first accepted tap, so every later tap is ignored until this is called again.
         firstPress = true;
+        powerupManager_UI.bowlerBallReleased();
         if (timingActivated) {
             // With the timing power-up active, each delivery that opens a tap window uses up one
             // level of it.
@@ -921,6 +922,7 @@ public class BatsmanController : MonoBehaviour
         hasHitWicketBeenTriggered = false;
         handleHitWicketException = false;
         resetSuperShotButton();
+        powerupManager_UI.startIdle();
         showSupershotEffects(false);
 
         setTimingWindows();
@@ -1104,6 +1106,7 @@ public class BatsmanController : MonoBehaviour
 
     public void showSupershotEffects(bool status)
     {
+        superShotParticles.gameObject.SetActive(status);
     }
 
     public void updateSuperShotTextCount()
@@ -1112,6 +1115,7 @@ public class BatsmanController : MonoBehaviour
 
     public void resetSuperShotButton()
     {
+        superShotNormalState();
         updateSuperShotTextCount();
     }
 

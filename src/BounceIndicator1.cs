@@ -20,4 +20,12 @@ public class BounceIndicator1 : MonoBehaviour
 			powerupManager_UI.event_Powerup("Bounce_assist");
 		}
 	}
+
+	//ready for the next delivery
+	public void resetBounceIndicator()
+	{
+		isBounceIndicatorActive = false;
+		bounceIndicatorGO.SetActive(false);
+		powerupManager_UI.bounceAssistButton.interactable = true;
+	}
 }

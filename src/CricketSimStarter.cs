@@ -105,7 +105,7 @@ public class CricketSimStarter : MonoBehaviour {
         // The batsman controller is initialised before the stadium and camera because both receive
         // it in their own Init.
         batsmanController.Init ();
-		stadiumManager.Init (batsmanController);
+		StadiumManager.instance.Init (batsmanController);
 		cameraController.Init (batsmanController);
 		deliverySets.Init (fullGameManager);
 		overChange_UI.Init (simLevel, fullGameManager);

@@ -136,5 +136,10 @@ public class CutsceneManager : MonoBehaviour {
 
     void checkAndShowInterstitalAd()
     {
+        cutsceneShownCount++;
+        if ((cutsceneShownCount % numberOfWicketsBeforeAd == 0) && (GenericAdManager.instance != null) && (GenericAdManager.instance.IsInterstitialAdLoaded() == true))
+        {
+            GenericAdManager.instance.ShowInterstitialAd();
+        }
     }
 }

@@ -447,7 +447,7 @@ public class FullGameManager : MonoBehaviour
             }
             else
             {
-                player2 = getBatsman_Bowler_Wicketkeeper(teamWickets);
+                player2 = getBatsman_Bowler_Wicketkeeper(teamWickets + 1);
             }
 
             player2.IntializeGameStatsToZero();
@@ -894,6 +894,7 @@ public class FullGameManager : MonoBehaviour
             {
                 flashTextScript.flashTextAndGo("LBW");
                 MatchSounds.instance.howazzatSound();
+                lastBallRuns = -1;
                 outFlag = true;
                 currentOutType = OutType.LBW;
             }
@@ -1449,7 +1450,7 @@ public class FullGameManager : MonoBehaviour
     private float getCurrentRunRate()
     {
         updateCurrentRunRate();
-        return currentRunRate;
+        return teamCurrentRunRate;
     }
 
     private float getEffectiveCurrentRunRate()
@@ -2308,6 +2309,11 @@ public class FullGameManager : MonoBehaviour
 
     public void event_GameAcceptDefeat(string action)
     {
+        Dictionary<string, string> dict = new Dictionary<string, string>();
+        dict.Add("Action", action);
+        dict.Add("Level", gameLevel.levelNumber.ToString());
+        dict.Add("Mode", gameLevel.matchCategory.ToString());
+        AnalyticsManager.RecordEvent("Game_Accept_Defeat", dict, true);
     }
 
     public void event_Score_Post(string teamRunsString, string leaderboard_Id)

@@ -23,6 +23,11 @@ public class MatchSounds : MonoBehaviour
         BallColliderDetect.BallHitBatCallback += BallColliderDetect_BallHitBatCallback;
     }
 
+    private void OnDestroy()
+    {
+        BallColliderDetect.BallHitBatCallback -= BallColliderDetect_BallHitBatCallback;
+    }
+
     public IEnumerator PlayCrowdSound()
     {
         while(playCrowdChatter)
@@ -88,6 +93,7 @@ public class MatchSounds : MonoBehaviour
 
     public void howazzatSound()
     {
+        SoundManager.PlaySFX(SoundManager.LoadFromGroup("Howzat"), false, 0, float.MaxValue, float.MaxValue, new Vector3(), null, SoundDuckingSetting.DoNotDuck, 0, 1);
     }
 
     public void crowdBoundaryCheer()
@@ -97,6 +103,7 @@ public class MatchSounds : MonoBehaviour
 
     public void crowdChatter()
     {
+        StartCoroutine(PlayCrowdSound());
     }
 
     public void crowdOooh()

@@ -72,7 +72,11 @@ public class MatchStart_UI : MonoBehaviour {
 	//  ***************** level objectives *******************
 
 	public void event_LevelObjective(string action) {
-
+		Dictionary<string, string> eventDataSource = new Dictionary<string, string>();
+		eventDataSource.Add("Action", action);
+		eventDataSource.Add("Level", FullGameManager.instance.gameLevel.levelNumber.ToString());
+		eventDataSource.Add("Mode", FullGameManager.instance.gameLevel.matchCategory.ToString());
+		AnalyticsManager.RecordEvent("Level_Objective", eventDataSource, true);
 	}
 	#endregion
 

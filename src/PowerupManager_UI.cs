@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -36,12 +37,16 @@ public class PowerupManager_UI : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Buttons snap back to their anchored origin. Interactable is left unchanged.
+    /// Buttons snap back to their anchored origin; the assists are made ready for the new delivery
+    /// and the swing hint follows the striker's hand.
     /// </summary>
     public void startIdle() {
         superShotRT.anchoredPosition = Vector2.zero;
         swingAssistRT.anchoredPosition = Vector2.zero;
         bounceAssistRT.anchoredPosition = Vector2.zero;
+        swingAssist.resetSwingAssist();
+        swingAssist.setBatsmanSide(batsmanController.isBatsmanRightHanded);
+        bounceAssist.resetBounceIndicator();
     }
 
     /// <summary>
@@ -78,6 +83,11 @@ public class PowerupManager_UI : MonoBehaviour {
 
     public void event_Powerup(string action)
     {
+        Dictionary<string, string> eventDataSource = new Dictionary<string, string>();
+        eventDataSource.Add("Action", action);
+        eventDataSource.Add("Level", FullGameManager.instance.gameLevel.levelNumber.ToString());
+        eventDataSource.Add("Mode", FullGameManager.instance.gameLevel.matchCategory.ToString());
+        AnalyticsManager.RecordEvent("Powerup", eventDataSource, false);
     }
     #endregion
 

@@ -48,8 +48,6 @@ public class SwingIndicator : MonoBehaviour {
         // unflipped one. Matching is case-sensitive, and any other string hides the icon.
         ballIcon.gameObject.SetActive(true);
 
-        // This stays false until setBatsmanSide is called, so by default the left-handed mapping
-        // is used.
         if (isBatsmanRightHanded) {
             if (side.Equals("left")) {
                 ballIconImage.sprite = left_swingAssist;
@@ -110,6 +108,7 @@ public class SwingIndicator : MonoBehaviour {
     public void resetSwingAssist() {
         isSwingAssistActive = false;
         swingIconGO.SetActive(false);
+        swingAssistNormalState();
         updateSwingAssistCount();
     }
 

@@ -20,12 +20,12 @@ public static class Game
 		return Path.Combine (Path.GetTempPath (), "cricket-tests", Path.GetRandomFileName ());
 	}
 
-	public static string Launch (string dataPath = null)
+	public static string Launch (string dataPath = null, int scene = 0)
 	{
 		dataPath = dataPath ?? NewDataFolder ();
 		RestoreStatics ();
 		Host.Out = TextWriter.Null;
-		Host.Setup (dataPath);
+		Host.Setup (dataPath, scene);
 		return dataPath;
 	}
 
