@@ -217,5 +217,7 @@ public class MatchScreensTests
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal ("MainMenu", SceneManager.GetActiveScene ().name);
 		Assert.Equal ("Next", Recorded ("Game_Over") ["Action"]);
+		Assert.Equal (new[] { "Interstitial_Requested", "Interstitial_Shown" }, UnityEngine.Analytics.Analytics.events.Select (e => e.name).TakeLast (2));
+		Assert.Equal (true, UnityEngine.Analytics.Analytics.events [^2].data ["AdStatus"]);
 	}
 }

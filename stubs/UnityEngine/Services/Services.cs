@@ -8,8 +8,16 @@ namespace UnityEngine.Analytics
 
 	public static class Analytics
 	{
-		public static AnalyticsResult CustomEvent(string customEventName) => AnalyticsResult.Ok;
-		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData) => AnalyticsResult.Ok;
+		/// <summary>Every event sent, in order, with a copy of its data (none: empty).</summary>
+		public static readonly List<(string name, Dictionary<string, object> data)> events = new();
+
+		public static AnalyticsResult CustomEvent(string customEventName) => CustomEvent(customEventName, new Dictionary<string, object>());
+
+		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
+		{
+			events.Add((customEventName, new Dictionary<string, object>(eventData)));
+			return AnalyticsResult.Ok;
+		}
 	}
 }
 
