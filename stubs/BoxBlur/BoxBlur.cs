@@ -1,17 +1,9 @@
-// Stands in for the BoxBlur camera image effect: holds whether it blurs and how strongly; draws nothing.
+// Stands in for the BoxBlur camera image effect: turning it on and off does nothing; draws nothing.
 using UnityEngine;
 
 public class BoxBlur : MonoBehaviour
 {
-	public bool blurring;
-	public int iterations, downsample;
+	public void activateBoxBlur(int iterations, int downsample) { }
 
-	public void activateBoxBlur(int iterations, int downsample)
-	{
-		this.iterations = iterations;
-		this.downsample = downsample;
-		blurring = true;
-	}
-
-	public void deactivateBoxBlur() { blurring = false; }
+	public void deactivateBoxBlur() { }
 }

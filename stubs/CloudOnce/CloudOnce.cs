@@ -7,8 +7,6 @@ namespace CloudOnce
 {
 	public static class Cloud
 	{
-		public static bool IsSignedIn => Social.localUser.authenticated;
-
 		public static void Initialize(bool cloudSaveEnabled = true, bool autoSignIn = true, bool autoCloudLoad = true)
 		{
 			if (autoSignIn) Social.localUser.Authenticate(null);
@@ -16,14 +14,12 @@ namespace CloudOnce
 
 		public static class Leaderboards
 		{
-			public static int OverlaysShown;
-			public static void ShowOverlay() { OverlaysShown++; }
+			public static void ShowOverlay() { }
 		}
 
 		public static class Achievements
 		{
-			public static int OverlaysShown;
-			public static void ShowOverlay() { OverlaysShown++; }
+			public static void ShowOverlay() { }
 		}
 	}
 

@@ -164,7 +164,7 @@ namespace DG.Tweening
 		}
 
 		// Back to the start values taken the first time it ran, then playing again.
-		public static void Restart(this Tween t, bool includeDelay = true, float changeDelayTo = -1)
+		public static void Restart(this Tween t, bool includeDelay = true)
 		{
 			if (t == null || !t.Controllable) return;
 			bool wasPaused = !t.isPlaying;
@@ -174,10 +174,9 @@ namespace DG.Tweening
 			if (wasPaused && t.playedOnce) t.Call(t.onPlay);
 		}
 
-		public static void Kill(this Tween t, bool complete = false)
+		public static void Kill(this Tween t)
 		{
 			if (t == null || !t.Controllable) return;
-			if (complete) t.DoComplete();
 			t.DoKill();
 		}
 

@@ -9,17 +9,17 @@ namespace DG.Tweening
 {
 	public static class ShortcutExtensions
 	{
-		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-			Tw.To(target, () => target.position, v => target.position = v, endValue, duration, Tw.Vec3(snapping));
+		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration) =>
+			Tw.To(target, () => target.position, v => target.position = v, endValue, duration, Tw.Vec3);
 
-		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
-			Tw.To(target, () => target.localPosition.x, x => { Vector3 p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration, Tw.Float(snapping));
+		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration) =>
+			Tw.To(target, () => target.localPosition.x, x => { Vector3 p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration, Tw.Float(false));
 
-		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
-			Tw.To(target, () => target.localPosition.y, y => { Vector3 p = target.localPosition; p.y = y; target.localPosition = p; }, endValue, duration, Tw.Float(snapping));
+		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration) =>
+			Tw.To(target, () => target.localPosition.y, y => { Vector3 p = target.localPosition; p.y = y; target.localPosition = p; }, endValue, duration, Tw.Float(false));
 
 		public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
-			Tw.To(target, () => target.localScale, v => target.localScale = v, endValue, duration, Tw.Vec3(false));
+			Tw.To(target, () => target.localScale, v => target.localScale = v, endValue, duration, Tw.Vec3);
 
 		public static Tweener DOScale(this Transform target, float endValue, float duration) =>
 			target.DOScale(new Vector3(endValue, endValue, endValue), duration);
@@ -27,7 +27,7 @@ namespace DG.Tweening
 		// Euler angles; Fast takes the shortest way round, FastBeyond360 turns the whole difference.
 		public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
 		{
-			ValueTweener<Vector3> t = new ValueTweener<Vector3>(target, () => target.eulerAngles, v => target.rotation = Quaternion.Euler(v), endValue, duration, Tw.Vec3(false));
+			ValueTweener<Vector3> t = new ValueTweener<Vector3>(target, () => target.eulerAngles, v => target.rotation = Quaternion.Euler(v), endValue, duration, Tw.Vec3);
 			if (mode == RotateMode.Fast)
 				t.endFrom = s => s + new Vector3(Tw.Wrap(endValue.x - s.x), Tw.Wrap(endValue.y - s.y), Tw.Wrap(endValue.z - s.z));
 			return DOTween.Add(t);
@@ -42,11 +42,11 @@ namespace DG.Tweening
 				float f = 1 - i / (float)n;
 				offsets[i] = i == 0 ? punch : i % 2 != 0 ? punch * (-f * elasticity) : punch * f;
 			}
-			return Tw.Offsets(target, () => target.localScale, v => target.localScale = v, offsets, true, duration);
+			return Tw.Offsets(target, () => target.localScale, v => target.localScale = v, offsets, duration);
 		}
 
-		public static Tweener DOShakeScale(this Transform target, float duration, Vector3 strength, int vibrato = 10, float randomness = 90, bool fadeOut = true) =>
-			Tw.Offsets(target, () => target.localScale, v => target.localScale = v, Tw.Shake(duration, strength, vibrato, fadeOut), fadeOut, duration);
+		public static Tweener DOShakeScale(this Transform target, float duration, Vector3 strength, int vibrato = 10, float randomness = 90) =>
+			Tw.Offsets(target, () => target.localScale, v => target.localScale = v, Tw.Shake(duration, strength, vibrato), duration);
 
 		public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10, Color? gizmoColor = null)
 		{
@@ -64,10 +64,10 @@ namespace DG.Tweening
 		public static Tweener DOFieldOfView(this Camera target, float endValue, float duration) =>
 			Tw.To(target, () => target.fieldOfView, v => target.fieldOfView = v, endValue, duration, Tw.Float(false));
 
-		public static Tweener DOShakeRotation(this Camera target, float duration, float strength = 90, int vibrato = 10, float randomness = 90, bool fadeOut = true)
+		public static Tweener DOShakeRotation(this Camera target, float duration, float strength = 90, int vibrato = 10, float randomness = 90)
 		{
-			Vector3[] offsets = Tw.Shake(duration, new Vector3(strength, strength, strength), vibrato, fadeOut);
-			return Tw.Offsets(target, () => target.transform.localEulerAngles, v => target.transform.localRotation = Quaternion.Euler(v), offsets, fadeOut, duration);
+			Vector3[] offsets = Tw.Shake(duration, new Vector3(strength, strength, strength), vibrato);
+			return Tw.Offsets(target, () => target.transform.localEulerAngles, v => target.transform.localRotation = Quaternion.Euler(v), offsets, duration);
 		}
 	}
 
@@ -84,8 +84,8 @@ namespace DG.Tweening
 			Tw.To(target, () => target.anchoredPosition, v => target.anchoredPosition = v, endValue, duration,
 				(a, b, k) => { Vector2 v = a + (b - a) * k; return snapping ? new Vector2(Mathf.Round(v.x), Mathf.Round(v.y)) : v; });
 
-		public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false) =>
-			Tw.To(target, () => target.anchoredPosition.x, x => { Vector2 p = target.anchoredPosition; p.x = x; target.anchoredPosition = p; }, endValue, duration, Tw.Float(snapping));
+		public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration) =>
+			Tw.To(target, () => target.anchoredPosition.x, x => { Vector2 p = target.anchoredPosition; p.x = x; target.anchoredPosition = p; }, endValue, duration, Tw.Float(false));
 
 		public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false) =>
 			Tw.To(target, () => target.anchoredPosition.y, y => { Vector2 p = target.anchoredPosition; p.y = y; target.anchoredPosition = p; }, endValue, duration, Tw.Float(snapping));
@@ -99,36 +99,32 @@ namespace DG.Tweening
 		internal static Func<float, float, float, float> Float(bool snap) =>
 			(a, b, k) => snap ? Mathf.Round(a + (b - a) * k) : a + (b - a) * k;
 
-		internal static Func<Vector3, Vector3, float, Vector3> Vec3(bool snap) => (a, b, k) =>
-		{
-			UnityEngine.Vector3 v = a + (b - a) * k;
-			return snap ? new UnityEngine.Vector3(Mathf.Round(v.x), Mathf.Round(v.y), Mathf.Round(v.z)) : v;
-		};
+		internal static Vector3 Vec3(Vector3 a, Vector3 b, float k) => a + (b - a) * k;
 
 		// An angle difference brought into -180..180.
 		internal static float Wrap(float d) => ((d % 360) + 540) % 360 - 180;
 
-		// Random offsets within strength, shrinking when fadeOut, ending at zero.
-		internal static Vector3[] Shake(float duration, Vector3 strength, int vibrato, bool fadeOut)
+		// Random offsets within strength, shrinking, ending at zero.
+		internal static Vector3[] Shake(float duration, Vector3 strength, int vibrato)
 		{
 			int n = Math.Max(2, (int)(vibrato * duration));
 			Vector3[] offsets = new Vector3[n];
 			for (int i = 0; i < n - 1; i++)
 			{
-				float f = fadeOut ? 1 - i / (float)n : 1;
+				float f = 1 - i / (float)n;
 				offsets[i] = new UnityEngine.Vector3(strength.x * Random.Range(-1f, 1f), strength.y * Random.Range(-1f, 1f), strength.z * Random.Range(-1f, 1f)) * f;
 			}
 			return offsets;
 		}
 
 		// Punches and shakes: legs from one offset to the next around the value at the start, each eased
-		// OutQuad; with fadeOut the later legs last longer.
-		internal static Tweener Offsets(UnityEngine.Object target, Func<Vector3> get, Action<Vector3> set, Vector3[] offsets, bool fadeOut, float duration)
+		// OutQuad; the later legs last longer.
+		internal static Tweener Offsets(UnityEngine.Object target, Func<Vector3> get, Action<Vector3> set, Vector3[] offsets, float duration)
 		{
 			int n = offsets.Length;
 			float[] ends = new float[n];
 			float sum = 0;
-			for (int i = 0; i < n; i++) ends[i] = sum += fadeOut ? i + 1 : 1;
+			for (int i = 0; i < n; i++) ends[i] = sum += i + 1;
 			for (int i = 0; i < n; i++) ends[i] /= sum;
 			UnityEngine.Vector3 origin = default;
 			ValueTweener<float> t = new ValueTweener<float>(target, () => 0f, p =>

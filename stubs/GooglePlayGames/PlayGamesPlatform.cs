@@ -4,7 +4,6 @@ namespace GooglePlayGames
 	public class PlayGamesPlatform
 	{
 		public static bool DebugLogEnabled { get; set; }
-		public static bool Activated { get; private set; }
-		public static void Activate() { Activated = true; }
+		public static void Activate() { }
 	}
 }

@@ -10,8 +10,8 @@ namespace NazaraUnityWrapper
 {
 	public class NSDK : MonoBehaviour
 	{
-		/// <summary>Set by the host or a test: whether an ad is loaded and can be shown.</summary>
-		public static bool videoAvailable = true, interstitialAvailable = true;
+		/// <summary>Set by the host or a test: whether a video ad is loaded and can be shown.</summary>
+		public static bool videoAvailable = true;
 
 		static NSDK current;
 		/// <summary>The SDK's kept object; made on first use when no scene holds one.</summary>
@@ -25,9 +25,9 @@ namespace NazaraUnityWrapper
 		}
 
 		public bool isVideoAvailable() => videoAvailable;
-		public bool IsReady() => interstitialAvailable;
+		public bool IsReady() => true;
 		public void ShowVideo() => Show(videoAvailable, "OnVideoAdFinished");
-		public void ShowInterstitial() => Show(interstitialAvailable, "OnInterstitialAdFinished");
+		public void ShowInterstitial() => Show(true, "OnInterstitialAdFinished");
 
 		void Show(bool available, string finished)
 		{
@@ -57,22 +57,17 @@ namespace NAZARASDK
 {
 	public static class Util
 	{
-		/// <summary>Device facts the host or a test may set.</summary>
-		public static string appVersion = "1.0", userId = "device-user";
-		public static bool online = true;
-		public static int lifeTimeDay = 1, lifeTimeSessionNumber = 1;
-
 		// Grants live with the app's data, as they do with an install.
 		internal static string GrantFile => Path.Combine(Application.persistentDataPath, "NazaraPermissions");
 		public static bool hasPermissionGranted(string permission) => File.Exists(GrantFile);
 
-		public static string getAppVersion() => appVersion;
+		public static string getAppVersion() => "1.0";
 		public static string getCurrentDate() => DateTime.Now.ToString("yyyy-MM-dd");
 		public static string getCurrentTime() => DateTime.Now.ToString("HH:mm:ss");
-		public static string getUserId() => userId;
-		public static bool isOnline() => online;
-		public static int getLifeTimeDay() => lifeTimeDay;
-		public static int getLifeTimeSessionNumber() => lifeTimeSessionNumber;
+		public static string getUserId() => "device-user";
+		public static bool isOnline() => true;
+		public static int getLifeTimeDay() => 1;
+		public static int getLifeTimeSessionNumber() => 1;
 	}
 
 	public static class Analytics

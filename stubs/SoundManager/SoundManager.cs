@@ -7,8 +7,6 @@ public enum SoundDuckingSetting { DoNotDuck }
 
 public class SoundConnection
 {
-	public string level;
-	public SoundManager.PlayMethod playMethod;
 	public AudioClip[] clips;
 }
 
@@ -18,16 +16,15 @@ public static class SoundManager
 
 	public static bool MusicMuted { get; private set; }
 	public static bool SFXMuted { get; private set; }
-	public static float CrossDuration { get; private set; }
 	/// <summary>The music connection playing (muted or not).</summary>
 	public static SoundConnection CurrentConnection { get; private set; }
 	/// <summary>Names of the sound effects played while sound effects were not muted, in order.</summary>
 	public static readonly List<string> PlayedSFX = new List<string>();
 
 	public static SoundConnection CreateSoundConnection(string level, PlayMethod method, params AudioClip[] audioList) =>
-		new SoundConnection { level = level, playMethod = method, clips = audioList };
+		new SoundConnection { clips = audioList };
 
-	public static void SetCrossDuration(float duration) { CrossDuration = duration; }
+	public static void SetCrossDuration(float duration) { }
 	public static void PlayConnection(SoundConnection connection, bool forcePlay, int index) { CurrentConnection = connection; }
 	public static void MuteMusic(bool toggle) { MusicMuted = toggle; }
 	public static void MuteSFX(bool toggle) { SFXMuted = toggle; }
@@ -43,7 +40,7 @@ public static class SoundManager
 
 	public static void PlaySFX(AudioClip clip, bool looping = false, float delay = 0f, float volume = 1f, float pitch = 1f, Vector3 location = default,
 		Action runOnEndFunction = null, SoundDuckingSetting duckingSetting = SoundDuckingSetting.DoNotDuck, float duckVolume = 0f, float duckPitch = 1f) =>
-		PlaySFX(clip.name, looping, delay, volume, pitch, location, runOnEndFunction, duckingSetting, duckVolume, duckPitch);
+		PlaySFX(clip.name);
 
 	/// <summary>Loops the named clip on the given source until it is stopped.</summary>
 	public static void PlaySFXLoop(AudioSource source, string clipName, bool tillDestroy, float volume, float pitch, float maxDuration,

@@ -1,6 +1,5 @@
 // Stands in for Unity's Animator, RuntimeAnimatorController, AnimatorStateInfo and AnimationEvent; the host gives the clip data.
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -8,10 +7,6 @@ namespace UnityEngine
 	{
 		public float time { get; set; }
 		public string functionName { get; set; } = "";
-		public float floatParameter { get; set; }
-		public int intParameter { get; set; }
-		public string stringParameter { get; set; } = "";
-		public Object objectReferenceParameter { get; set; }
 	}
 
 	public struct AnimatorStateInfo
@@ -113,15 +108,6 @@ namespace UnityEngine
 			if (isActiveAndEnabled && m_Controller != null && m_Controller.triggers.TryGetValue(id, out var s)) next = s;
 		}
 
-		public void Play(string stateName) { Play(StringToHash(stateName)); }
-
-		public void Play(int stateNameHash)
-		{
-			if (m_Controller == null) return;
-			foreach (var s in m_Controller.states.Values)
-				if (StringToHash(s.name) == stateNameHash || StringToHash("Base Layer." + s.name) == stateNameHash) next = s;
-		}
-
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			if (current == null) return default;
@@ -164,23 +150,15 @@ namespace UnityEngine
 			}
 		}
 
-		// The receiving method's parameter decides which of the event's values it gets, as Unity does.
 		void Send(AnimationEvent e)
 		{
-			MethodInfo mi = null;
 			foreach (MonoBehaviour m in GetComponents<MonoBehaviour>())
-				if ((mi = Engine.Method(m.GetType(), e.functionName)) != null) break;
-			if (mi == null)
-			{
-				Debug.LogError("AnimationEvent '" + e.functionName + "' on state '" + current.name + "' has no receiver! Are you missing a component?");
-				return;
-			}
-			ParameterInfo[] p = mi.GetParameters();
-			if (p.Length == 0) { gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver); return; }
-			System.Type t = p[0].ParameterType;
-			object arg = t == typeof(float) ? e.floatParameter : t == typeof(int) ? e.intParameter : t == typeof(string) ? e.stringParameter
-				: t == typeof(AnimationEvent) ? e : t.IsEnum ? System.Enum.ToObject(t, e.intParameter) : (object)e.objectReferenceParameter;
-			gameObject.SendMessage(e.functionName, arg, SendMessageOptions.DontRequireReceiver);
+				if (Engine.Method(m.GetType(), e.functionName) != null)
+				{
+					gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver);
+					return;
+				}
+			Debug.LogError("AnimationEvent '" + e.functionName + "' on state '" + current.name + "' has no receiver! Are you missing a component?");
 		}
 	}
 }

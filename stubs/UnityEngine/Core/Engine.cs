@@ -13,7 +13,7 @@ namespace UnityEngine
 	/// <summary>What Unity's player does around the scripts, driven by the host and the tests.</summary>
 	public static class Engine
 	{
-		public static float FixedStep { get; set; } = 1f / 30f;
+		const float FixedStep = 1f / 30f;
 		public static List<Exception> Exceptions { get; } = new List<Exception>();
 		public static Action<LogType, string> LogSink { get; set; } = (type, text) => Console.WriteLine(type == LogType.Log ? text : $"{type}: {text}");
 		/// <summary>Set by Application.Quit.</summary>
@@ -73,7 +73,6 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.unscaledDeltaTime = FixedStep;
 			Time.deltaTime = FixedStep * Time.timeScale;
-			Time.unscaledNow += FixedStep;
 			Time.now += Time.deltaTime;
 			(Input.down, Input.pressed) = (Input.pressed, Input.down);
 			Input.pressed.Clear();
@@ -89,7 +88,7 @@ namespace UnityEngine
 				if (mb.live && !mb.started)
 				{
 					mb.started = true;
-					if (Call(mb, "Start") is IEnumerator e) StartCoroutine(mb, e, null);
+					if (Call(mb, "Start") is IEnumerator e) StartCoroutine(mb, e);
 				}
 			Message("Update");
 
@@ -194,8 +193,7 @@ namespace UnityEngine
 				return rt;
 			}
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (need != null && go.GetComponent(need) == null) Add(go, need);
+				if (r.m_Type0 != null && go.GetComponent(r.m_Type0) == null) Add(go, r.m_Type0);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.go = go;
 			go.components.Add(c);
@@ -324,7 +322,7 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) { Debug.LogError("Coroutine continue failure: routine is null"); return null; }
 			if (mb.destroyed || !mb.gameObject.activeInHierarchy)
@@ -332,7 +330,7 @@ namespace UnityEngine
 				Debug.LogError($"Coroutine couldn't be started because the the game object '{mb.name}' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = mb, root = routine, methodName = methodName };
+			var co = new Coroutine { owner = mb };
 			co.stack.Push(routine);
 			mb.coroutines.Add(co);
 			running.Add(co);
@@ -371,7 +369,7 @@ namespace UnityEngine
 
 		// ---- Instantiate ----
 
-		internal static Object Clone(Object original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -387,16 +385,14 @@ namespace UnityEngine
 			}
 			finally { hold--; }
 			root.name = src.name + "(Clone)";
-			if (parent != null) root.transform.SetParent(parent, worldPositionStays);
-			if (position.HasValue) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
 			RefreshTree(root);
 			return (Object)map[original];
 		}
 
 		static GameObject CloneTree(GameObject src, Dictionary<object, object> map)
 		{
-			var go = new GameObject(src.name) { active = src.active, tag = src.tag, layer = src.layer };
-			if (src.transform is RectTransform rt) ((RectTransform)Add(go, typeof(RectTransform))).sizeDelta = rt.sizeDelta;
+			var go = new GameObject(src.name) { active = src.active, tag = src.tag };
+			if (src.transform is RectTransform) Add(go, typeof(RectTransform));
 			go.t.lp = src.t.lp; go.t.lr = src.t.lr; go.t.ls = src.t.ls;
 			map[src] = go;
 			map[src.t] = go.t;

@@ -6,46 +6,36 @@ using Newtonsoft.Json;
 
 namespace UnityEngine
 {
-	public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+	public enum LogType { Error = 0, Warning = 2, Log = 3, Exception = 4 }
 
 	public static class Debug
 	{
 		static string Text(object message) => message == null ? "Null" : message.ToString();
 		public static void Log(object message) => Engine.LogSink?.Invoke(LogType.Log, Text(message));
-		public static void Log(object message, Object context) => Log(message);
 		public static void LogWarning(object message) => Engine.LogSink?.Invoke(LogType.Warning, Text(message));
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Engine.LogSink?.Invoke(LogType.Error, Text(message));
-		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception)
 		{
 			Engine.Exceptions.Add(exception);
 			Engine.LogSink?.Invoke(LogType.Exception, exception.ToString());
 		}
-		public static void LogException(Exception exception, Object context) => LogException(exception);
 		// Pauses the editor; a player ignores it.
 		public static void Break() { }
 	}
 
-	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
-
 	public static class Application
 	{
 		public static string persistentDataPath { get; internal set; } = Path.Combine(Path.GetTempPath(), "unity-data");
-		public static RuntimePlatform platform => RuntimePlatform.Android;
 		public static void Quit() => Engine.QuitRequested = true;
 	}
 
 	public static class Time
 	{
 		// Kept in double so that waits of whole steps end on the frame they should.
-		internal static double now, unscaledNow;
+		internal static double now;
 		internal const double Slack = 1e-5;
-		public static float time => (float)now;
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime => (float)unscaledNow;
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float realtimeSinceStartup => unscaledTime;
 		public static int frameCount { get; internal set; }
 		static float scale = 1f;
 		public static float timeScale
@@ -53,7 +43,7 @@ namespace UnityEngine
 			get => scale;
 			set { if (value < 0f) Debug.LogError("Time.timeScale is out of range. Needs to be between 0 and 100."); else scale = value; }
 		}
-		internal static void Reset() { now = unscaledNow = 0; deltaTime = unscaledDeltaTime = 0f; frameCount = 0; scale = 1f; }
+		internal static void Reset() { now = 0; deltaTime = unscaledDeltaTime = 0f; frameCount = 0; scale = 1f; }
 	}
 
 	public static class PlayerPrefs
@@ -76,12 +66,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { ints[key] = value; Save(); }
 	}
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-	}
+	public enum KeyCode { None = 0, Escape = 27, N = 110, Q = 113, V = 118, W = 119 }
 
 	public static class Input
 	{
@@ -118,37 +103,20 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
 	}
 
 	public abstract class PropertyAttribute : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
+	public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public class SpaceAttribute : PropertyAttribute { public readonly float height; public SpaceAttribute() { height = 8f; } public SpaceAttribute(float height) { this.height = height; } }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class TextAreaAttribute : PropertyAttribute
-	{
-		public readonly int minLines, maxLines;
-		public TextAreaAttribute() { minLines = 3; maxLines = 3; }
-		public TextAreaAttribute(int minLines, int maxLines) { this.minLines = minLines; this.maxLines = maxLines; }
-	}
+	public class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
 }

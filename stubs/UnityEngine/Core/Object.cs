@@ -15,7 +15,6 @@ namespace UnityEngine
 		string objName = "";
 
 		public string name { get => this is Component c ? c.gameObject.name : objName; set { if (this is Component c) c.gameObject.name = value; else objName = value; } }
-		public int GetInstanceID() => id;
 
 		static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 		public static bool operator ==(Object x, Object y) => IsNull(x) ? IsNull(y) : !IsNull(y) && ReferenceEquals(x, y);
@@ -49,14 +48,8 @@ namespace UnityEngine
 			go.kept = true;
 		}
 
-		public static Object Instantiate(Object original) => Engine.Clone(original, null, false, null, null);
-		public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, parent, false, null, null);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Engine.Clone(original, parent, instantiateInWorldSpace, null, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, null, true, position, rotation);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Clone(original, parent, true, position, rotation);
+		public static Object Instantiate(Object original) => Engine.Clone(original);
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
 
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 		public static Object FindObjectOfType(Type type) => Found(type).FirstOrDefault();
@@ -81,7 +74,6 @@ namespace UnityEngine
 		internal bool active = true, kept, prefab;
 		string objTag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
@@ -92,10 +84,7 @@ namespace UnityEngine
 		}
 
 		public Transform transform => t;
-		public GameObject gameObject => this;
-		public int layer { get; set; }
 		public string tag { get => objTag; set => objTag = value; }
-		public bool CompareTag(string tag) => objTag == tag;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (t.parent == null || t.parent.gameObject.activeInHierarchy);
 		internal GameObject root => t.root.gameObject;
@@ -115,8 +104,6 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>(bool includeInactive = false) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
 		public Component GetComponentInChildren(Type type, bool includeInactive = false) => InChildren(type, includeInactive).FirstOrDefault();
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => InChildren(typeof(T), includeInactive).Cast<T>().ToArray();
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => InChildren(type, includeInactive).ToArray();
 
 		IEnumerable<Component> InChildren(Type type, bool includeInactive)
 		{
@@ -140,14 +127,11 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type componentType) => Engine.Add(this, componentType);
 
-		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options);
 
 		public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name);
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.Live().FirstOrDefault(g => g.objTag == tag);
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live().Where(g => g.objTag == tag).ToArray();
 	}
 
@@ -156,24 +140,11 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject => go;
 		public Transform transform => go.transform;
-		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string tag) => go.CompareTag(tag);
+		public string tag => go.tag;
 
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public Component[] GetComponents(Type type) => go.GetComponents(type);
-		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) => go.GetComponentInChildren(type, includeInactive);
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => go.GetComponentsInChildren(type, includeInactive);
 		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public Component GetComponentInParent(Type type) => go.GetComponentInParent(type);
-
-		public void SendMessage(string methodName) => go.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
-		public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component

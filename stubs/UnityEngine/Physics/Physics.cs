@@ -17,12 +17,10 @@ namespace UnityEngine
 		public bool isTrigger { get; set; }
 		internal Rigidbody body => GetComponentInParent<Rigidbody>();
 
-		// World shape: a box as its world-aligned bounds, or a segment a-b swept by radius r (spheres and capsules).
+		// World shape: a box as its world-aligned bounds a-b, or a sphere as its centre a (= b) and radius r.
 		internal abstract void Shape(out bool box, out Vector3 a, out Vector3 b, out float r);
 
 		static float Max(Vector3 v) => Mathf.Max(Mathf.Abs(v.x), Mathf.Max(Mathf.Abs(v.y), Mathf.Abs(v.z)));
-
-		internal static Vector3 Scaled(Transform t, Vector3 local) => t.rotation * Vector3.Scale(local, t.lossyScale);
 
 		// After each frame a pair that starts to overlap, one of them a trigger and one with a Rigidbody, sends OnTriggerEnter to both objects.
 		static void CheckTriggers()
@@ -62,28 +60,15 @@ namespace UnityEngine
 			q.Shape(out bool qBox, out Vector3 qa, out Vector3 qb, out float qr);
 			if (pBox && qBox)
 				return pa.x <= qb.x && qa.x <= pb.x && pa.y <= qb.y && qa.y <= pb.y && pa.z <= qb.z && qa.z <= pb.z;
-			if (pBox)
-			{
-				(pBox, pa, pb, pr, qBox, qa, qb, qr) = (qBox, qa, qb, qr, pBox, pa, pb, pr);
-			}
-			// Distance from a point moving along p's segment to q's convex core is convex in t: ternary search.
-			float lo = 0f, hi = 1f;
-			for (int k = 0; k < 40; k++)
-			{
-				float m1 = lo + (hi - lo) / 3f, m2 = hi - (hi - lo) / 3f;
-				if (Dist(Vector3.LerpUnclamped(pa, pb, m1), qBox, qa, qb) < Dist(Vector3.LerpUnclamped(pa, pb, m2), qBox, qa, qb)) hi = m2;
-				else lo = m1;
-			}
-			return Dist(Vector3.LerpUnclamped(pa, pb, lo), qBox, qa, qb) <= pr + qr;
+			// A sphere against the other shape: the distance from its centre to that shape.
+			return (pBox ? Dist(qa, pBox, pa, pb) : Dist(pa, qBox, qa, qb)) <= pr + qr;
 		}
 
 		static float Dist(Vector3 x, bool box, Vector3 a, Vector3 b)
 		{
 			if (box)
 				return Vector3.Distance(x, new Vector3(Mathf.Clamp(x.x, a.x, b.x), Mathf.Clamp(x.y, a.y, b.y), Mathf.Clamp(x.z, a.z, b.z)));
-			Vector3 ab = b - a;
-			float l = ab.sqrMagnitude;
-			return Vector3.Distance(x, l > 0f ? a + ab * Mathf.Clamp01(Vector3.Dot(x - a, ab) / l) : a);
+			return Vector3.Distance(x, a);
 		}
 
 		internal static float Radius(Transform t, float r) => r * Max(t.lossyScale);
@@ -91,14 +76,13 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 
 		internal override void Shape(out bool box, out Vector3 a, out Vector3 b, out float r)
 		{
 			box = true;
 			r = 0f;
-			Vector3 c = transform.position + Scaled(transform, center), h = Vector3.Scale(size, transform.lossyScale) * 0.5f;
+			Vector3 c = transform.position, h = Vector3.Scale(size, transform.lossyScale) * 0.5f;
 			// The world-aligned bounds of the turned box.
 			Vector3 ex = transform.rotation * new Vector3(h.x, 0f, 0f), ey = transform.rotation * new Vector3(0f, h.y, 0f), ez = transform.rotation * new Vector3(0f, 0f, h.z);
 			Vector3 e = new Vector3(Mathf.Abs(ex.x) + Mathf.Abs(ey.x) + Mathf.Abs(ez.x), Mathf.Abs(ex.y) + Mathf.Abs(ey.y) + Mathf.Abs(ez.y), Mathf.Abs(ex.z) + Mathf.Abs(ey.z) + Mathf.Abs(ez.z));
@@ -109,35 +93,13 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 
 		internal override void Shape(out bool box, out Vector3 a, out Vector3 b, out float r)
 		{
 			box = false;
-			a = b = transform.position + Scaled(transform, center);
+			a = b = transform.position;
 			r = Radius(transform, radius);
-		}
-	}
-
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-		public float height { get; set; } = 2f;
-		// 0: X axis, 1: Y axis, 2: Z axis.
-		public int direction { get; set; } = 1;
-
-		internal override void Shape(out bool box, out Vector3 a, out Vector3 b, out float r)
-		{
-			box = false;
-			r = Radius(transform, radius);
-			Vector3 axis = direction == 0 ? Vector3.right : direction == 2 ? Vector3.forward : Vector3.up;
-			Vector3 c = transform.position + Scaled(transform, center), d = Scaled(transform, axis);
-			float half = Mathf.Max(0f, d.magnitude * height * 0.5f - r);
-			d = d.normalized * half;
-			a = c - d;
-			b = c + d;
 		}
 	}
 }

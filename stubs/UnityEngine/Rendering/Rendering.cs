@@ -64,18 +64,10 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		protected Texture() { }
-	}
-
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height) { }
 	}
 
 	public sealed class Sprite : Object
 	{
-		Sprite() { }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite();
 	}
 
 	public class Renderer : Component

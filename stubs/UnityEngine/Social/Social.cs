@@ -15,15 +15,11 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser
 	{
 		void Authenticate(Action<bool> callback);
-		bool authenticated { get; }
-		string userName { get; }
 	}
 
 	// The device's player account; signing in always succeeds.
 	sealed class LocalUser : ILocalUser
 	{
-		public bool authenticated { get; private set; }
-		public string userName => authenticated ? "Player" : "";
-		public void Authenticate(Action<bool> callback) { authenticated = true; callback?.Invoke(true); }
+		public void Authenticate(Action<bool> callback) { callback?.Invoke(true); }
 	}
 }

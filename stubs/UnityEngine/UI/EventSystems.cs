@@ -6,13 +6,11 @@ namespace UnityEngine.EventSystems
 	}
 
 	public interface IEventSystemHandler { }
-	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IPointerDownHandler : IEventSystemHandler { }
+	public interface IPointerUpHandler : IEventSystemHandler { }
+	public interface IPointerExitHandler : IEventSystemHandler { }
 
 	public abstract class UIBehaviour : MonoBehaviour
 	{
-		public virtual bool IsActive() => isActiveAndEnabled;
 	}
 }

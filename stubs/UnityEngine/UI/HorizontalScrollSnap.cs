@@ -10,13 +10,11 @@ namespace UnityEngine.UI.Extensions
 		// Internal in UI Extensions, whose code builds into the game's own assembly; public here, as the game reads it.
 		public int _currentPage;
 
-		public int StartingScreen;
-
 		// The pages; left empty, the children of this object's transform.
 		public GameObject[] ChildObjects;
 
 		[SerializeField] SelectionPageChangedEvent m_OnSelectionPageChangedEvent = new SelectionPageChangedEvent();
-		public SelectionPageChangedEvent OnSelectionPageChangedEvent { get { return m_OnSelectionPageChangedEvent; } set { m_OnSelectionPageChangedEvent = value; } }
+		public SelectionPageChangedEvent OnSelectionPageChangedEvent { get { return m_OnSelectionPageChangedEvent; } }
 
 		public int CurrentPage
 		{
@@ -36,7 +34,7 @@ namespace UnityEngine.UI.Extensions
 				ChildObjects = new GameObject[transform.childCount];
 				for (int i = 0; i < ChildObjects.Length; i++) ChildObjects[i] = transform.GetChild(i).gameObject;
 			}
-			_currentPage = Mathf.Clamp(StartingScreen, 0, Mathf.Max(0, ChildObjects.Length - 1));
+			_currentPage = 0;
 		}
 
 		public void NextScreen() { CurrentPage = _currentPage + 1; }

@@ -32,7 +32,7 @@ namespace UnityEngine.UI
 
 	public class Selectable : UIBehaviour
 	{
-		public enum Transition { None, ColorTint, SpriteSwap, Animation }
+		public enum Transition { None, ColorTint, SpriteSwap }
 
 		[SerializeField] bool m_Interactable = true;
 		[SerializeField] Transition m_Transition = Transition.ColorTint;
@@ -41,22 +41,16 @@ namespace UnityEngine.UI
 		public virtual bool IsInteractable() => m_Interactable;
 	}
 
-	// A tap on the button: OnPointerClick, which invokes onClick when the button is active and interactable.
-	public class Button : Selectable, IPointerClickHandler
+	public class Button : Selectable
 	{
 		[System.Serializable] public class ButtonClickedEvent : UnityEvent { }
 
 		[SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-		public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
-
-		public virtual void OnPointerClick(PointerEventData eventData)
-		{
-			if (IsActive() && IsInteractable()) m_OnClick.Invoke();
-		}
+		public ButtonClickedEvent onClick { get { return m_OnClick; } }
 	}
 
-	// A tap flips isOn when active and interactable; every change of isOn invokes onValueChanged.
-	public class Toggle : Selectable, IPointerClickHandler
+	// Every change of isOn invokes onValueChanged.
+	public class Toggle : Selectable
 	{
 		[System.Serializable] public class ToggleEvent : UnityEvent<bool> { }
 
@@ -67,11 +61,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_IsOn; }
 			set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); }
-		}
-
-		public virtual void OnPointerClick(PointerEventData eventData)
-		{
-			if (IsActive() && IsInteractable()) isOn = !isOn;
 		}
 	}
 }
