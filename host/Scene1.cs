@@ -24,7 +24,7 @@ static class Scene1
 		bar.AddComponent<TopBar_M>();
 		TopBar_C barC = bar.AddComponent<TopBar_C>();
 		barC.coinCount = Wire.Add<TextMeshProUGUI>("CoinCount", bar);
-		barC.energyCount = lives.energyCount = Wire.Add<TextMeshProUGUI>("EnergyCount", bar);
+		barC.energyCount = Wire.Add<TextMeshProUGUI>("EnergyCount", bar);
 		barC.timerHolder = Wire.Rect("TimerHolder", bar, new Vector2(-34, 0), active: false);
 		barC.energyTimer = lives.energyTimer = Wire.Add<TextMeshProUGUI>("EnergyTimer", barC.timerHolder.gameObject);
 

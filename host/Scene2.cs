@@ -97,7 +97,7 @@ static class Scene2
 		cutscene.characterControllersParent = players;
 		cutscene.outgoingIncomingObject = Wire.Obj("OutgoingIncoming");
 		UI(bat, cutscene);
-		Wire.Fill(("teamLogos", 8), ("playerImages", 11), ("bowlerImages", 2), ("LivesManager.energyCount", -1), ("LivesManager.energyTimer", -1),
+		Wire.Fill(("teamLogos", 8), ("playerImages", 11), ("bowlerImages", 2), ("LivesManager.energyTimer", -1),
 			("superShotSpritesActive", 2), ("superShotSpritesNormal", 2), ("swingAssistSpritesActive", 2), ("swingAssistSpritesNormal", 2),
 			("gameOverMessages", 3), ("leaderboardType_Toggles", 3), ("leaderboardType_Image", 3), ("leaderboardType_Selected", 3),
 			("leaderboardType_Unselected", 3), ("starHolders_CT", 3), ("dummyCrossTick", 3), ("starHolders", 3),

@@ -17,7 +17,6 @@ public class LivesManager : MonoBehaviour
 	public int secondsToRefillOneLife = 600;
 
 	[Header ("Top Bar")]
-	public TextMeshProUGUI energyCount;
 	public TextMeshProUGUI energyTimer;
 
 	int lives;
@@ -137,9 +136,6 @@ public class LivesManager : MonoBehaviour
 
 	void UpdateTopBar ()
 	{
-		if (energyCount != null) {
-			energyCount.text = getCurrentLivesMsg ();
-		}
 		if (energyTimer != null) {
 			energyTimer.text = getTimeLeftMsg ();
 		}

@@ -109,6 +109,7 @@ public class TopBar_C : MonoBehaviour
     void LivesManager_OnEnergyChanged(string currentEnergyCount)
     {
         ObtariaUtils.Log("Energy Changed event Called");
+        UpdateEnergyCount();
         OnEnergyChanged(currentEnergyCount);
     }
 
