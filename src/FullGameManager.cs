@@ -1025,6 +1025,19 @@ public class FullGameManager : MonoBehaviour
         }
     }
 
+    public void endSimulatedMatch()
+    {
+        // The delivery in play is dropped: its waits and delayed calls stop, the ball reports no
+        // contact and no flight end, and a tutorial prompt it set up is taken down with time running.
+        StopAllCoroutines();
+        CancelInvoke();
+        ballColliderDetect.firstCollision = false;
+        ball3.startIdle(deliveryNumber);
+        tutorialManager.StopAllCoroutines();
+        tutorialManager.correctUIButtonPressed();
+        StartCoroutine(acceptDefeat());
+    }
+
     public void acceptDefeatCoroutineCaller(int coinsReviveCount, int videoReviveCount)
     {
         this.coinsReviveCount = coinsReviveCount;

@@ -938,7 +938,7 @@ public class FullGameUI : MonoBehaviour
             ? FullGameManager.GameResult.WIN 
             : FullGameManager.GameResult.LOSS;
         FullGameManager.instance.addPointsAndSimulateOtherGames(isPlayerTeamWon);
-        showGameOverScreen(3);
+        FullGameManager.instance.endSimulatedMatch();
     }
     
     /// <summary>

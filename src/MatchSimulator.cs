@@ -141,13 +141,30 @@ public class MatchSimulator : MonoBehaviour
     // =====================================================
     #region Batting Simulation
     /// <summary>
-    /// Simulates batting for player team and determines win/loss result
-    /// Currently sets result to win only
+    /// Simulates the rest of the player team's innings over by over from the match as it stands,
+    /// adding each over's runs, wickets and balls to the match totals, until the target is reached,
+    /// the last over is bowled or the last wicket falls
     /// </summary>
-    /// <returns>True if player team won the match</returns>
+    /// <returns>True if player team reached the target</returns>
     public bool simulateBattingForPlayerTeam()
     {
-        bool isWon = true;
+        FullGameManager game = FullGameManager.instance;
+        matchOvers = game.maximumOvers;
+        matchWickets = game.maximumWickets;
+        while (game.teamRuns < game.targetToChase && game.teamBallsFaced < matchOvers * 6 && game.teamWickets < matchWickets)
+        {
+            // An over in progress gets the share of the over's runs for the balls it has left.
+            int ballsLeftInOver = 6 - game.teamBallsFaced % 6;
+            simulateOverEndScore();
+            simulateOverEndWickets();
+            game.teamRuns += overEnd_Scores[overEnd_Scores.Count - 1] * ballsLeftInOver / 6;
+            game.teamWickets = Mathf.Min(game.teamWickets + overEnd_Wickets[overEnd_Wickets.Count - 1], matchWickets);
+            game.teamBallsFaced += ballsLeftInOver;
+            game.oversCompleted = game.teamBallsFaced / 6;
+            game.ballNumber = 0;
+        }
+
+        bool isWon = game.teamRuns >= game.targetToChase;
         return isWon;
     }
 

@@ -35,13 +35,15 @@ public class MatchScreensTests
 		return said;
 	}
 
-	// Waits for the level-1 tutorial's prompt to tap that side, then taps it.
+	// Waits for the level-1 tutorial's prompt to tap that side, then taps it (with no side, only waits for a prompt).
 	static void TapWhenPrompted (string side)
 	{
-		for (int i = 0; i < 200 && !Game.Show ().Any (t => t.EndsWith ("to hit " + side.ToLower ())); i++) {
+		for (int i = 0; i < 200 && !Game.Show ().Any (t => t.Contains ("to hit " + (side ?? "").ToLower ())); i++) {
 			Game.Run ("wait 0.25");
 		}
-		Game.Run ("click " + side + "Button");
+		if (side != null) {
+			Game.Run ("click " + side + "Button");
+		}
 	}
 
 	static Dictionary<string, string> Recorded (string name, string action = null) =>
@@ -160,7 +162,7 @@ public class MatchScreensTests
 			Assert.Equal (energy.ToString (), Object.FindObjectOfType<LivesManager> ().getCurrentLivesMsg ());
 			Assert.Equal (2, Match.gameLevel.levelNumber);
 			Assert.True (Shows ("ContinueButton"));
-			Game.Run ("click ContinueButton", "click SimulateButton", "wait 3");
+			Game.Run ("click ContinueButton", "wait 1", "click SimulateButton", "wait 4");
 		}
 		Game.Run ("click ReplayButton", "wait 1");
 		Assert.True (Shows ("OutOfResourceCloseButton"));
@@ -171,12 +173,36 @@ public class MatchScreensTests
 	}
 
 	[Fact]
-	public void SimulateFinishesTheMatchIntoGameOver ()
+	public void SimulatePlaysOutTheInningsAndEndsTheMatchWhichHomeAndReplayLeave ()
 	{
 		Play (2);
-		Game.Run ("click SimulateButton", "wait 3");
-		Assert.Equal (FullGameManager.GameResult.WIN, Match.currentGameResult);
-		Assert.True (Shows ("ReplayButton") && Shows ("HomeButton"));
+		Game.Run ("wait 6", "click SimulateButton", "wait 4");
+		bool reached = Match.teamRuns >= Match.targetToChase;
+		Assert.True (reached || Match.teamWickets == Match.maximumWickets || Match.teamBallsFaced == Match.maximumOvers * 6);
+		Assert.Equal (reached ? FullGameManager.GameResult.WIN : FullGameManager.GameResult.LOSS, Match.currentGameResult);
+		int stars = Match.gameLevel.achievedObjectives.Count (achieved => achieved);
+		Assert.True (stars > 0);
+		Assert.Equal (stars, Match.gameLevel.starsAchieved_Temp);
+		int coins = int.Parse (Game.Show ().SkipWhile (t => t != "COINS").ElementAt (1));
+		int balls = Match.teamBallsFaced;
+		Game.Run ("wait 60");
+		Assert.Equal (balls, Match.teamBallsFaced);
+		Assert.Equal ("[buttons] ReplayButton HomeButton", Game.Show ().Last ());
+		Assert.Equal (50000 + coins, Balance);
+		Game.Run ("click HomeButton", "wait 5");
+		Assert.Equal (stars, Game.Show ().Count (t => t == "*"));
+
+		// Level 1: simulated while the tutorial's prompt has stopped time.
+		Play (1);
+		TapWhenPrompted (null);
+		Assert.Equal (0, Time.timeScale);
+		string energy = Object.FindObjectOfType<LivesManager> ().getCurrentLivesMsg ();
+		Game.Run ("click SimulateButton", "wait 4", "click ReplayButton", "wait 7");
+		Assert.Equal ((int.Parse (energy) - 1).ToString (), Object.FindObjectOfType<LivesManager> ().getCurrentLivesMsg ());
+		Game.Run ("click ContinueButton");
+		TapWhenPrompted (null);
+		Game.Run ("click SimulateButton", "wait 4", "click HomeButton", "wait 5");
+		Assert.Equal ("MainMenu", SceneManager.GetActiveScene ().name);
 	}
 
 	[Fact]
@@ -203,7 +229,7 @@ public class MatchScreensTests
 	public void EventsReachTheAnalyticsWithTheirParametersAndAdsPauseAndResume ()
 	{
 		Play (5);
-		Game.Run ("click SwingAssistButton", "click PauseButton", "click ResumeButton", "click SimulateButton", "wait 3");
+		Game.Run ("click SwingAssistButton", "click PauseButton", "click ResumeButton", "click SimulateButton", "wait 4");
 		Assert.Equal ("5", Recorded ("Level_Objective", "Objectivescreenopened") ["Level"]);
 		Assert.Equal ("T20", Recorded ("Level_Objective", "Continue") ["Mode"]);
 		Assert.Equal ("5", Recorded ("Game_Start") ["Level"]);

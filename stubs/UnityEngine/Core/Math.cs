@@ -12,6 +12,7 @@ namespace UnityEngine
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Max(float a, float b) => a > b ? a : b;
+		public static int Min(int a, int b) => a < b ? a : b;
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
