@@ -86,40 +86,46 @@ public static class Host
 		return answer;
 	}
 
-	// What a tap does: the active, interactable button (or toggle) of that object name.
+	// What a tap does, as Unity's event system does: it reaches the active, interactable button (or toggle) of
+	// that name only when nothing drawn after it covers it.
 	static string Click(string name)
 	{
-		foreach (Selectable s in UnityEngine.Object.FindObjectsOfType<Selectable>())
-		{
-			if (s.gameObject.name != name || !s.gameObject.activeInHierarchy || !s.IsInteractable()) continue;
-			if (!(s is Button) && !(s is Toggle)) continue;
-			// As Unity's event system does, an exception in a handler is logged and play goes on.
-			try { if (s is Button b) b.onClick.Invoke(); else ((Toggle)s).isOn = !((Toggle)s).isOn; }
-			catch (Exception e) { Debug.LogException(e); }
-			return "";
-		}
-		return "no active button " + name;
+		Selectable s = Tappable(null).FirstOrDefault(b => b.name == name && (b is Button || b is Toggle));
+		if (s == null) return "no active button " + name;
+		// As Unity's event system does, an exception in a handler is logged and play goes on.
+		try { if (s is Button b) b.onClick.Invoke(); else ((Toggle)s).isOn = !((Toggle)s).isOn; }
+		catch (Exception e) { Debug.LogException(e); }
+		return "";
 	}
 
 	// The texts on screen, top of the hierarchy first, one a line, then the buttons that can be tapped.
 	public static List<string> Show()
 	{
 		var lines = new List<string>();
-		var buttons = new List<string>();
-		foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
-			Walk(root.transform, lines, buttons);
-		lines.Add("[buttons] " + string.Join(" ", buttons));
+		List<Selectable> buttons = Tappable(lines);
+		lines.Add("[buttons] " + string.Join(" ", buttons.Select(b => b.name)));
 		return lines;
 	}
 
-	static void Walk(Transform t, List<string> lines, List<string> buttons)
+	// The selectables a tap can reach, in drawing order; the texts on screen go to lines.
+	static List<Selectable> Tappable(List<string> lines)
+	{
+		var buttons = new List<Selectable>();
+		foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
+			Walk(root.transform, lines, buttons);
+		return buttons;
+	}
+
+	static void Walk(Transform t, List<string> lines, List<Selectable> buttons)
 	{
 		if (!t.gameObject.activeInHierarchy) return;
 		foreach (Component c in t.GetComponents<Component>())
 		{
 			string text = c is Text x ? x.text : c is TMP_Text m ? m.text : null;
-			if (!string.IsNullOrWhiteSpace(text)) lines.Add(text.Replace("\r", "").Replace("\n", " / "));
-			if (c is Selectable s && s.IsInteractable()) buttons.Add(t.name);
+			if (lines != null && !string.IsNullOrWhiteSpace(text)) lines.Add(text.Replace("\r", "").Replace("\n", " / "));
+			// A graphic over the whole screen takes the taps for everything drawn before it.
+			if (c is Graphic g && Covers(g.rectTransform)) buttons.Clear();
+			if (c is Selectable s && s.IsInteractable()) buttons.Add(s);
 		}
 		// A scroll snap shows only its current page.
 		ScrollSnapBase snap = t.GetComponent<ScrollSnapBase>();
@@ -130,6 +136,10 @@ public static class Host
 				Walk(child.transform, lines, buttons);
 		}
 	}
+
+	// Stretched over its parent, and so on up to the canvas.
+	static bool Covers(Transform t) => t.GetComponent<Canvas>() != null
+		|| t is RectTransform r && r.anchorMin == Vector2.zero && r.anchorMax == Vector2.one && Covers(r.parent);
 
 	public static int Main(string[] args)
 	{

@@ -69,7 +69,7 @@ static class Scene1
 		mapC.lockedMsgRt = mapC.lockedMsg.gameObject.AddComponent<CanvasGroup>();
 		Wire.Label("LockedText", mapC.lockedMsg.gameObject, "LOCKED");
 
-		GameObject details = Wire.Obj("MatchDetails", canvas, active: false);
+		GameObject details = Wire.Cover(Wire.Obj("MatchDetails", canvas, active: false));
 		MatchDetails_C detC = details.AddComponent<MatchDetails_C>();
 		details.AddComponent<MatchDetails_M>();
 		detC.minusOneEnergy_Career = Wire.Rect("MinusOneEnergy", details, Vector2.zero);
@@ -78,14 +78,14 @@ static class Scene1
 		Wire.Button("PlayButton", details, "PLAY", detC.StartMatchWrapper);
 		Wire.Button("DetailsBackButton", details, "BACK", detC.CloseMatchDetails);
 
-		GameObject settings = Wire.Obj("Settings", canvas, active: false);
+		GameObject settings = Wire.Cover(Wire.Obj("Settings", canvas, active: false));
 		Settings_C setC = settings.AddComponent<Settings_C>();
 		settings.AddComponent<Settings_M>();
 		Wire.Toggle("SoundToggle", settings, "SOUND", setC.onToggleSound);
 		Wire.Toggle("MusicToggle", settings, "MUSIC", setC.onToggleMusic);
 		Wire.Button("SettingsCloseButton", settings, "CLOSE", setC.OnCloseSettings);
 
-		GameObject exit = Wire.Obj("ExitConfirmation", canvas, active: false);
+		GameObject exit = Wire.Cover(Wire.Obj("ExitConfirmation", canvas, active: false));
 		ExitConfirmation_C exitC = exit.AddComponent<ExitConfirmation_C>();
 		Wire.Label("ExitText", exit, "Do you want to quit?");
 		Wire.Button("QuitYesButton", exit, "YES", exitC.OnClickQuit);
@@ -100,7 +100,7 @@ static class Scene1
 	// The out-of-energy popup, in both scenes.
 	public static OutOfResource_C OutOfResource(GameObject canvas)
 	{
-		GameObject popup = Wire.Obj("OutOfResource", canvas, active: false);
+		GameObject popup = Wire.Cover(Wire.Obj("OutOfResource", canvas, active: false));
 		OutOfResource_C c = popup.AddComponent<OutOfResource_C>();
 		c.message = Wire.Add<TextMeshProUGUI>("OutOfResourceMessage", popup);
 		c.watchVideoButton = Wire.Button("WatchVideoButton", popup, "WATCH VIDEO", c.WatchVideoForReward);

@@ -214,13 +214,17 @@ static class Scene2
 		Wire.Place(cutscene, cut, "batsmanName", "battingStyle");
 		Wire.Button("SkipButton", cut, "SKIP", cutscene.skipCutscene);
 
-		SaveMe_UI saveMe = Wire.Add<SaveMe_UI>("SaveMe", canvas, active: false);
+		SaveMe_UI saveMe = Wire.Cover(Wire.Obj("SaveMe", canvas, active: false)).AddComponent<SaveMe_UI>();
 		saveMe.gameObject.AddComponent<CanvasGroup>();
 		Wire.Label("SaveMeTitle", saveMe.gameObject, "SAVE ME");
 		Wire.Place(saveMe, saveMe.gameObject, "totalMedalCountText", "requiredMedalCountText");
 		saveMe.consumeMedalButton = Wire.Button("UseCoinsButton", saveMe.gameObject, null, saveMe.extraLifeConsumeMedal);
 		saveMe.watchVideoButton = Wire.Button("SaveMeVideoButton", saveMe.gameObject, "WATCH VIDEO", saveMe.extraLifeConsumeRewardedAd);
 		saveMe.acceptDefeat = Wire.Button("AcceptDefeatButton", saveMe.gameObject, "NO THANKS", saveMe.extraLifeAcceptDefeat);
+		// Drawn over the panel's buttons; each button's click event switches it on beside its handler.
+		saveMe.secondClickBlocker = Wire.Cover(Wire.Obj("SecondClickBlocker", saveMe.gameObject, active: false));
+		foreach (Button b in new[] { saveMe.consumeMedalButton, saveMe.watchVideoButton, saveMe.acceptDefeat })
+			b.onClick.AddListener(() => saveMe.secondClickBlocker.SetActive(true));
 
 		GameOver(canvas).screenTransitionPanel = ui.screenTransitionPanel;
 		Scene1.OutOfResource(canvas);

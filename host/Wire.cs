@@ -53,6 +53,16 @@ static class Wire
 		return r;
 	}
 
+	// A panel over the whole screen: its background takes the taps for what lies under it.
+	public static GameObject Cover(GameObject go)
+	{
+		go.AddComponent<Image>();
+		var r = (RectTransform)go.transform;
+		r.anchorMin = Vector2.zero;
+		r.anchorMax = Vector2.one;
+		return go;
+	}
+
 	// A UI text, as the scene's labels are.
 	public static Text Label(string name, GameObject parent, string text)
 	{

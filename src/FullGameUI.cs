@@ -938,6 +938,10 @@ public class FullGameUI : MonoBehaviour
             ? FullGameManager.GameResult.WIN 
             : FullGameManager.GameResult.LOSS;
         FullGameManager.instance.addPointsAndSimulateOtherGames(isPlayerTeamWon);
+        // A fade between deliveries is cut short before it sets up the next ball.
+        DOTween.Kill(screenTransitionPanel);
+        screenTransitionPanel.gameObject.SetActive(false);
+        Time.timeScale = 1;
         FullGameManager.instance.endSimulatedMatch();
     }
     

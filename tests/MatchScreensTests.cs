@@ -92,13 +92,13 @@ public class MatchScreensTests
 
 		said += PlayOn ("UseCoinsButton");
 		Assert.Contains ("USE <color=#000000FF>500</color> / COINS", Game.Show ());
-		Game.Run ("click UseCoinsButton", "wait 2");
+		Assert.Contains ("no active button UseCoinsButton", Game.Run ("click UseCoinsButton", "click UseCoinsButton", "wait 2"));
 		Assert.Equal (coins - 500, Balance);
 		Assert.False (Shows ("UseCoinsButton") || Match.player1.isOut);
 
 		said += PlayOn ("UseCoinsButton");
 		Assert.Contains ("USE <color=#000000FF>1000</color> / COINS", Game.Show ());
-		Game.Run ("click AcceptDefeatButton", "wait 5");
+		Game.Run ("click AcceptDefeatButton", "click UseCoinsButton", "wait 5");
 		Assert.True (Shows ("HomeButton"));
 		Assert.Equal (coins - 500, Balance);
 		// Every third batsman-out cutscene of a career match brings an interstitial.
@@ -162,7 +162,7 @@ public class MatchScreensTests
 			Assert.Equal (energy.ToString (), Object.FindObjectOfType<LivesManager> ().getCurrentLivesMsg ());
 			Assert.Equal (2, Match.gameLevel.levelNumber);
 			Assert.True (Shows ("ContinueButton"));
-			Game.Run ("click ContinueButton", "wait 1", "click SimulateButton", "wait 4");
+			Game.Run ("click ContinueButton", "click SimulateButton", "wait 4");
 		}
 		Game.Run ("click ReplayButton", "wait 1");
 		Assert.True (Shows ("OutOfResourceCloseButton"));

@@ -107,5 +107,7 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition { get => new Vector2(lp.x, lp.y); set => lp = new Vector3(value.x, value.y, lp.z); }
+		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
 	}
 }
