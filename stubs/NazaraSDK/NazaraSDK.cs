@@ -75,7 +75,14 @@ namespace NAZARASDK
 		/// <summary>Every event logged, in order: which service ("Flurry" or "TD"), its name and a copy of its parameters.</summary>
 		public static readonly List<(string service, string name, Dictionary<string, string> parameters)> events = new();
 
-		public static void FlurryLogEvent(string eventName, Dictionary<string, string> parameters) => events.Add(("Flurry", eventName, new Dictionary<string, string>(parameters)));
-		public static void TDLogEvent(string eventName, Dictionary<string, string> parameters) => events.Add(("TD", eventName, new Dictionary<string, string>(parameters)));
+		public static void FlurryLogEvent(string eventName, Dictionary<string, string> parameters) => Record("Flurry", eventName, parameters);
+		public static void TDLogEvent(string eventName, Dictionary<string, string> parameters) => Record("TD", eventName, parameters);
+
+		// Kept, and printed through the engine's log.
+		static void Record(string service, string eventName, Dictionary<string, string> parameters)
+		{
+			events.Add((service, eventName, new Dictionary<string, string>(parameters)));
+			Debug.Log(service + " event " + eventName + " " + string.Join(", ", parameters.Select(p => p.Key + "=" + p.Value)));
+		}
 	}
 }

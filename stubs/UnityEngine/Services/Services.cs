@@ -16,6 +16,7 @@ namespace UnityEngine.Analytics
 		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
 		{
 			events.Add((customEventName, new Dictionary<string, object>(eventData)));
+			Debug.Log("Unity Analytics event " + customEventName + " " + string.Join(", ", System.Linq.Enumerable.Select(eventData, p => p.Key + "=" + p.Value)));
 			return AnalyticsResult.Ok;
 		}
 	}
