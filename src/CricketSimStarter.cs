@@ -126,7 +126,7 @@ public class CricketSimStarter : MonoBehaviour {
 		fullGameUI.FadeOutScreen ();
 
 		// Waits GAME_START_CAM_TIME seconds for the opening camera while the screen fades, then
-		// starts play.
+		// shows the match start screen.
 		yield return new WaitForSeconds (ObtariaConfig.GAME_START_CAM_TIME);
 		fullGameUI.StartSimulation ();
 

@@ -817,9 +817,9 @@ public class FullGameUI : MonoBehaviour
         {
             matchStartParent.SetActive(true);
 
-            // In CAREER mode the career objectives are shown and the challenger ones hidden, and
+            // In CAREER mode the challenger objectives are shown and the career ones hidden, and
             // the reverse in every other mode.
-            if (SuperGameManager.instance.currentGame != SuperGameManager.GameModes.CAREER_MODE)
+            if (SuperGameManager.instance.currentGame == SuperGameManager.GameModes.CAREER_MODE)
             {
                 objectivesChallenger.SetActive(true);
                 objectivesCareer.SetActive(false);

@@ -66,12 +66,12 @@ public class KitColor : MonoBehaviour {
     }
 
     /// <summary>
-    /// Material slots 2, 1, 4 and 0 must match the meshes' material order. Kits and caps use the
-    /// teams passed to Init.
+    /// Material slots 2, 1, 4 and 0 must match the meshes' material order. Kits use the team from
+    /// FullGameManager, but caps use the teams passed to Init.
     /// </summary>
     public void SetTeamKitColors() {
-        this.playerTeam.sharedMaterials[2].mainTexture = getTeamTexture(true, playerTeamT.shortName); 							// player kit (Bowling+Batting)
-        this.opponentTeam.sharedMaterials[1].mainTexture = getTeamTexture(true, opponentTeamT.shortName); // opponent kit
+        this.playerTeam.sharedMaterials[2].mainTexture = getTeamTexture(true, FullGameManager.instance.playerTeam.shortName); 							// player kit (Bowling+Batting)
+        this.opponentTeam.sharedMaterials[1].mainTexture = getTeamTexture(true, FullGameManager.instance.opponentTeam.shortName); // opponent kit
 
         this.capColor_Batsman.sharedMaterials[4].color = getPrimaryColor(playerTeamT.shortName); 						// player cap on the batsman
         this.capColor_Fielder.sharedMaterials[0].color = getPrimaryColor(opponentTeamT.shortName); 				// opponent cap on the fielder

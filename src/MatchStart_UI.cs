@@ -32,6 +32,7 @@ public class MatchStart_UI : MonoBehaviour {
 		} else {
 			targetText.gameObject.SetActive(true);
 			targetValue.gameObject.SetActive(true);
+			targetValue.text = FullGameManager.instance.targetToChase.ToString();
 		}
 	}
 	public void onClickContinue() {

@@ -76,7 +76,7 @@ public class StoreManager : MonoBehaviour
 	{
 		VirtualItem item;
 		if (StoreInventory.TryGetValue (itemId, out item)) {
-			item.balance = Math.Max (0, item.balance - amount);
+			item.balance = item.balance - amount;
 		}
 	}
 }

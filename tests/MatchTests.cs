@@ -72,7 +72,7 @@ public class MatchTests
 	public void TheMatchStartsWithItsTeamsAndObjectivesAndBackLeaves ()
 	{
 		FromMenu (1);
-		Assert.Equal (new[] { "MATCH START", "TARGET", "Chase down 168 runs", "Hit 1 boundaries", "Score 7 runs with Mashrafe" }, Game.Show ().Take (5));
+		Assert.Equal (new[] { "MATCH START", "TARGET", "168", "Chase down 168 runs", "Hit 1 boundaries", "Score 7 runs with Mashrafe" }, Game.Show ().Take (6));
 		Assert.Equal ("RR RK", Match.playerTeam.shortName + " " + Match.opponentTeam.shortName);
 		KitColor kits = KitColor.instance;
 		Assert.Same (kits.teamKitsRighty [0], kits.playerTeam.sharedMaterials [2].mainTexture);

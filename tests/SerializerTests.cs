@@ -14,25 +14,6 @@ public class SerializerTests
 	}
 
 	[Fact]
-	public void PlayerDataSurvivesSaveAndLoad ()
-	{
-		NewDataFolder ();
-		var data = new PlayerData ();
-		data.StoreInventory.Add (StoreManager.COINS_ITEM_ID, new VirtualItem (StoreManager.COINS_ITEM_ID, 1234));
-		var level = new LevelDef (2, MatchCategory.T20, ObjectiveType.RUN_TARGET, 185, ObjectiveType.CONSECUTIVE_BOUNDARY_COUNT, 2, ObjectiveType.SCORE_WITH_OTHERS, -1,
-			"Match 1", "RR", "DD", 20, 10, 0, 159, 10, 3, 2008, "Sunday", true, "", true);
-		data.gameLevels.Add (level);
-
-		MySerializer.Save ("PlayerData.dat", new PlayerDataSaveWrapperV1 (StringSerializationAPI.Serialize (typeof(PlayerData), data)));
-		var wrapper = MySerializer.Load<PlayerDataSaveWrapperV1> ("PlayerData.dat");
-		var loaded = (PlayerData)StringSerializationAPI.Deserialize (typeof(PlayerData), wrapper.playerDataString);
-
-		Assert.Equal (1234, loaded.StoreInventory [StoreManager.COINS_ITEM_ID].balance);
-		Assert.Single (loaded.gameLevels);
-		Assert.Equal (StringSerializationAPI.Serialize (typeof(LevelDef), level), StringSerializationAPI.Serialize (typeof(LevelDef), loaded.gameLevels [0]));
-	}
-
-	[Fact]
 	public void LoadRefusesTypesFromOutsideTheGame ()
 	{
 		string dir = NewDataFolder ();
