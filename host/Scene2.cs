@@ -167,7 +167,7 @@ static class Scene2
 		startUI.targetText = Wire.Label("TargetText", start, "TARGET");
 		Wire.Place(startUI, start, "targetValue");
 		Wire.Place(ui, start, "objectivesCareer", "objectivesChallenger");
-		Wire.Place(startUI, ui.objectivesChallenger, "objectives:3");
+		Wire.Place(startUI, ui.objectivesCareer, "objectives:3");
 		foreach (Objectives_C o in startUI.objectives) o.showGutter = true;
 		Wire.Button("ContinueButton", start, "CONTINUE", startUI.onClickContinue);
 		Wire.Button("BackButton", start, "BACK", startUI.onCLickBack);

@@ -27,10 +27,9 @@ public class BuildManager : MonoBehaviour
 		else
 		{
 			DestroyImmediate(this.gameObject);
+			return;
 		}
 		
-		// Also runs on a duplicate after DestroyImmediate, so the last loaded copy's inspector
-		// values end up in the statics.
 		currentPublisher = _CurrentPublisher;
 		currentMarketPlace = _CurrentMarketPlace;
 	}

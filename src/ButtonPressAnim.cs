@@ -39,7 +39,8 @@ public class ButtonPressAnim : MonoBehaviour, IPointerDownHandler, IPointerUpHan
     public void OnPointerUp(PointerEventData eventData) {
         ObtariaUtils.Log(GetType().Name + "  " + System.Reflection.MethodBase.GetCurrentMethod().Name);
         if (animationType == AnimationType.JELLY) {
-            // The release snaps back without a tween.
+            // The release snaps back without a tween, stopping a scale-down still running.
+            DOTween.Kill(transform);
             transform.localScale = startScale;
         }
         else if (animationType == AnimationType.SHINE) {
@@ -54,6 +55,7 @@ public class ButtonPressAnim : MonoBehaviour, IPointerDownHandler, IPointerUpHan
     public void OnPointerExit(PointerEventData eventData) {
         ObtariaUtils.Log(GetType().Name + "  " + System.Reflection.MethodBase.GetCurrentMethod().Name);
         if (animationType == AnimationType.JELLY) {
+            DOTween.Kill(transform);
             transform.localScale = startScale;
         }
         else if (animationType == AnimationType.SHINE) {

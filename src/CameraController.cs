@@ -246,6 +246,7 @@ public class CameraController : MonoBehaviour
 	public void outCameraAnimationStart()
 	{
 		afterShotLookAt = false;
+		DOTween.Pause("cameraTween3");
 		completeTweens();
 		outCameraSequence.Restart(true);
 	}

@@ -26,9 +26,9 @@ public class CameraFlash : MonoBehaviour
 			go.SetActive(false);
 		}
 
-		// flashingOn is checked only after a full pass through the holders; with no holders and
-		// flashingOn set the loop never yields.
-		while (flashingOn)
+		// flashingOn is checked only after a full pass through the holders; with no holders there
+		// is nothing to flash, so the loop is not entered.
+		while (flashingOn && cameraFlashHolders.Length > 0)
 		{
 			for (int i = 0; i < cameraFlashHolders.Length; i++)
 			{

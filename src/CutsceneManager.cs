@@ -77,8 +77,8 @@ public class CutsceneManager : MonoBehaviour {
 		cutsceneEndPlayed = false;
 		batsman.GetComponent<BatsmanController> ().playOutgoingCutscene ();
 		nonStriker.GetComponent<NonStrikerController> ().playIncomingCutscene ();
-		// Ends the cutscene after 4 seconds; a skip before then runs endCutscene first, and the
-		// cutsceneEndPlayed flag makes this later call do nothing.
+		// Ends the cutscene after 4 seconds; a skip before then runs endCutscene first, which
+		// cancels this later call.
 		Invoke ("endCutscene", 4);
 
 	}
@@ -101,6 +101,7 @@ public class CutsceneManager : MonoBehaviour {
 	public void endCutscene () {
 		if (!cutsceneEndPlayed) {
 			cutsceneEndPlayed = true;
+			CancelInvoke ("endCutscene");
 			// Stops the cutscene camera tween so it cannot keep moving the camera after play
 			// resumes.
 			DOTween.Kill ("cutsceneCam", false);

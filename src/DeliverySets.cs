@@ -645,7 +645,7 @@ private void SetupAllDeliveries()
             }
             else if (fullGameManager.teamRuns <= 230)
             {
-                return 0;
+                return 4;
             }
             else {
                 return UnityEngine.Random.value < 0.5f ? 4 : 5;

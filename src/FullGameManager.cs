@@ -802,8 +802,8 @@ public class FullGameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// s is the collider that the ball hit. Each branch sets lastBallRuns, with -1 for a wicket or
-    /// a very late edge, before endOfDelivery adds it to the stats.
+    /// s is the collider that the ball hit. Each branch sets lastBallRuns, with -1 for a wicket and
+    /// 0 for a very late edge, before endOfDelivery adds it to the stats.
     /// </summary>
     public void ballConnected(string s)
     {
@@ -811,7 +811,7 @@ public class FullGameManager : MonoBehaviour
         {
             if (batsman1.myShotTime == ShotTime.VERY_LATE)
             {
-                lastBallRuns = -1;
+                lastBallRuns = 0;
             }
             else if (batsman1.myShotTime == ShotTime.LATE_OUT || batsman1.myShotTime == ShotTime.OFFENSIVE_WRONG_SIDE ||
                      batsman1.myShotTime == ShotTime.LATE_OUT_RIGHT_SIDE ||
@@ -865,6 +865,7 @@ public class FullGameManager : MonoBehaviour
             lastBallRuns = -1;
             flashTextScript.flashTextAndGo("OUT");
             outFlag = true;
+            currentOutType = batsman1.handleHitWicketException ? OutType.HITWICKET : OutType.BOWLED;
             Invoke("endOf_NPC_Anims", 1f);
             updateWasLastBallBoundary(false);
             updateDotBallCount();
@@ -913,11 +914,13 @@ public class FullGameManager : MonoBehaviour
     {
         if (batsman1.myShotTime == ShotTime.VERY_LATE)
         {
+            updateWasLastBallBoundary(false);
         }
         else if (batsman1.myShotTime == ShotTime.LATE_OUT || batsman1.myShotTime == ShotTime.OFFENSIVE_WRONG_SIDE ||
                  batsman1.myShotTime == ShotTime.LATE_OUT_RIGHT_SIDE ||
                  batsman1.myShotTime == ShotTime.DEFENSIVE_WRONG_SIDE)
         {
+            updateWasLastBallBoundary(false);
         }
         else if (batsman1.myShotTime == ShotTime.SIX || batsman1.myShotTime == ShotTime.SUPER_SHOT)
         {
@@ -931,6 +934,7 @@ public class FullGameManager : MonoBehaviour
             MatchSounds.instance.crowdBoundaryCheer();
             flashTextScript.flashTextAndGo("4");
             updateBoundaryCount();
+            updateWasLastBallSix(false);
             formControl.UpdatePlayerForm(4, !isPlayer_1_OnStrike ? player2 : player1);
         }
         else if (batsman1.myShotTime == ShotTime.THREE)

@@ -743,9 +743,9 @@ public class FullGameUI : MonoBehaviour
     /// </summary>
     private void updateOC_Footer()
     {
-        // After a dismissal or the sixth ball, the over counter shows as the next whole over, e.g.
-        // 4.0, rather than 3.6.
-        if (FullGameManager.instance.outFlag || FullGameManager.instance.ballNumber == 6)
+        // After the sixth ball, the over counter shows as the next whole over, e.g. 4.0, rather
+        // than 3.6.
+        if (FullGameManager.instance.ballNumber == 6)
             overs_OCUI.text = (FullGameManager.instance.oversCompleted + 1) + ".0" +
                               " (" + FullGameManager.instance.maximumOvers + ")";
         else
@@ -817,9 +817,9 @@ public class FullGameUI : MonoBehaviour
         {
             matchStartParent.SetActive(true);
 
-            // In CAREER mode the challenger objectives are shown and the career ones hidden, and
+            // In CAREER mode the career objectives are shown and the challenger ones hidden, and
             // the reverse in every other mode.
-            if (SuperGameManager.instance.currentGame == SuperGameManager.GameModes.CAREER_MODE)
+            if (SuperGameManager.instance.currentGame != SuperGameManager.GameModes.CAREER_MODE)
             {
                 objectivesChallenger.SetActive(true);
                 objectivesCareer.SetActive(false);

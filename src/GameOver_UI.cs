@@ -463,6 +463,7 @@ public class GameOver_UI : MonoBehaviour
     {
         if (livesManager.canPlay())
         {
+            replayButton.interactable = false;
             PlayMinusOneEnergyAnimation();
             livesManager.looseOneLife();
             // The one-second wait lets the energy animation play before the scene transition
@@ -734,15 +735,16 @@ public void startScreenTransition(string levelName)
                 dummyCrossTick[2].gameObject.SetActive(true);
                 dummyCrossTick[2].rectTransform.DOLocalMoveX(endPositions_Ticks[2].x, 0.5f).SetEase(Ease.OutElastic);
 
+                // Slots before objectivesCompletedCount already hold golden stars and keep them.
                 yield return new WaitForSeconds(0.9f);
                 dummyCrossTick[1].rectTransform.DOAnchorPos(endPositions_Ticks[0], 0.1f).OnComplete(() => {
                     dummyCrossTick[1].gameObject.SetActive(false);
-                    starHolders[0].sprite = noStar;
+                    if (objectivesCompletedCount <= 0) starHolders[0].sprite = noStar;
                 });
                 yield return new WaitForSeconds(0.2f);
-                dummyCrossTick[1].rectTransform.DOAnchorPos(endPositions_Ticks[0], 0.1f).OnComplete(() => {
+                dummyCrossTick[0].rectTransform.DOAnchorPos(endPositions_Ticks[1], 0.1f).OnComplete(() => {
                     dummyCrossTick[0].gameObject.SetActive(false);
-                    starHolders[1].sprite = noStar;
+                    if (objectivesCompletedCount <= 1) starHolders[1].sprite = noStar;
                 });
                 yield return new WaitForSeconds(0.2f);
                 dummyCrossTick[2].rectTransform.DOAnchorPos(endPositions_Ticks[2], 0.1f).OnComplete(() => {
@@ -802,7 +804,8 @@ public void startScreenTransition(string levelName)
     {
         ResetMinusOneEnergyPostion();
         // Auto-kill is off so the same sequence can be restarted on every replay tap instead of
-        // being rebuilt.
+        // being rebuilt; the one from an earlier enable is killed.
+        minusOneEnergySequence_Career.Kill();
         minusOneEnergySequence_Career = DOTween.Sequence().Pause().SetAutoKill(false);
         minusOneEnergySequence_Career
             .Append(minusOneEnergyCG_Career.DOFade(1,0.2f))

@@ -108,6 +108,7 @@ public class LevelManager_C : MonoBehaviour
 	/// </summary>
 	void SetupTween ()
 	{
+		lockedMsgSequence.Kill ();
 		lockedMsgSequence = DOTween.Sequence ().Pause ().SetAutoKill (false).OnComplete (() => {
 			lockedMsg.gameObject.SetActive (false);
 		});
@@ -135,7 +136,7 @@ public class LevelManager_C : MonoBehaviour
 		if (t != null && t.IsPlaying ()) {
 			t.Kill ();
 		}
-		t = lockedMsg.DOAnchorPosY (startPos.y + 70f + ObtariaConfig.MAP_UNLOCKED_TEXT_POS_ADJUSTMENT.y, 1.5f, true).SetEase (Ease.OutExpo);
+		t = lockedMsg.DOAnchorPosY (startPos.y + GetComponent<RectTransform> ().anchoredPosition.y + 70f + ObtariaConfig.MAP_UNLOCKED_TEXT_POS_ADJUSTMENT.y, 1.5f, true).SetEase (Ease.OutExpo);
 		lockedMsgSequence.Restart (true);
 	}
 

@@ -173,6 +173,7 @@ public class MatchDetails_C : MonoBehaviour
 
 		// Rebuilt on each enable; the rise uses Ease.OutExpo over 1.1s, while the fade and shrink
 		// start at 0.7s and run for 0.3s.
+		minusOneEnergySequence_Career.Kill ();
 		minusOneEnergySequence_Career = DOTween.Sequence ().Pause ().SetAutoKill (false).OnComplete (() => {
 			minusOneEnergy_Career.gameObject.SetActive (false);
 		});

@@ -32,7 +32,7 @@ public class MySerializer : ISerializable
 				// The binder limits which types the file can recreate. Without it, any
 				// serializable type named in the file would be built during load.
 				bf.Binder = new SaveDataBinder (typeof(T).Assembly);
-				FileStream file = File.Open (userDataPath + "/" + filename, FileMode.Open);
+				using FileStream file = File.Open (userDataPath + "/" + filename, FileMode.Open);
 						
 				// Return our converted score
 				var returnObject = bf.Deserialize (file) as T;

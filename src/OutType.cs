@@ -4,5 +4,5 @@
 /// </summary>
 public enum OutType
 {
-	CATCH, LBW, HITWICKET
+	CATCH, LBW, HITWICKET, BOWLED
 }

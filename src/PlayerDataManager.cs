@@ -19,15 +19,15 @@ public class PlayerDataManager : MonoBehaviour
 
 	void Awake ()
     {
-        // This static flag is shared by all instances, so a duplicate created in a later scene
-        // also clears it here.
-        finishedLoadingSaveData = false;
         Debug.LogWarning(GetType().Name + "  " + MethodBase.GetCurrentMethod().Name);
 
         // This keeps one persistent instance across scene loads. A second copy is destroyed at
         // once, so Start, loading and saving run only on the first instance.
         if (instance == null)
         {
+            // This static flag is shared by all instances, so only the kept one clears it; a
+            // duplicate created in a later scene leaves it as it is.
+            finishedLoadingSaveData = false;
             instance = this;
             DontDestroyOnLoad(gameObject);
         }
@@ -42,9 +42,8 @@ public class PlayerDataManager : MonoBehaviour
         startingSceneNumber = SceneManager.GetActiveScene().buildIndex;
 
         // Session 1 skips reading disk entirely and builds fresh data plus the starting store
-        // items and coins. Every later session loads from file, and LoadData falls back to new
-        // data when no file exists. In that fallback the store is not initialised and no starting
-        // coins are given.
+        // items and coins. Every later session loads from file, and LoadData falls back to the
+        // same fresh start when no file exists or it can't be read.
         if (SessionTracker.SessionNumber == 1)
         {
             playerData = new PlayerData();
@@ -62,8 +61,7 @@ public class PlayerDataManager : MonoBehaviour
         SaveData();
 
         // Other scripts can poll this flag, and it turns true only after load, merge and save have
-        // all finished. Awake sets it back to false on every new instance, including a duplicate
-        // that is about to be destroyed.
+        // all finished.
         finishedLoadingSaveData = true;
 
         ObtariaUtils.LogWarning("Finished Loading player data - " + finishedLoadingSaveData);
@@ -96,6 +94,13 @@ public class PlayerDataManager : MonoBehaviour
             Debug.LogWarning("Save File found");
             // Load that data.
             PlayerDataSaveWrapperV1 loadedData = MySerializer.Load<PlayerDataSaveWrapperV1>("PlayerData.dat");
+            if (loadedData == null)
+            {
+                // An unreadable file starts over as a missing one does.
+                playerData = new PlayerData();
+                AddFirstStartData();
+                return;
+            }
 
             // Deserialize the Player Data.
             playerData = StringSerializationAPI.Deserialize(typeof(PlayerData), loadedData.playerDataString) as PlayerData;
@@ -108,11 +113,12 @@ public class PlayerDataManager : MonoBehaviour
             Debug.LogWarning("Save File does not exist");
             // None found so start new one.
             playerData = new PlayerData();
+            AddFirstStartData();
         }
     }
 
     /// <summary>
-    /// This runs only on the first session. It assumes StoreManager.instance already exists when
+    /// This runs on every fresh start. It assumes StoreManager.instance already exists when
     /// Start runs here. Without it, the warning fires and the next line throws on the null
     /// instance.
     /// </summary>

@@ -76,6 +76,13 @@ public class PowerupManager_UI : MonoBehaviour {
 		}
 	}
 
+    // The kept tweens go with the scene, so leaving or reloading it does not leave them behind.
+    void OnDestroy () {
+        hideTween_SuperShot.Kill();
+        hideTween_SwingAssist.Kill();
+        hideTween_BounceAssist.Kill();
+    }
+
 
     #region analytics event
 

@@ -50,7 +50,8 @@ public class SceneAsyncLoader_C: MonoBehaviour {
 		}
 
 		if(playButton != null) {
-			if(sceneAsyncLoader_M.async.isDone || !playButton.IsInteractable()) {
+			// A held load stops at progress 0.9, so that counts as loaded.
+			if(sceneAsyncLoader_M.async.progress >= 0.9f && !playButton.IsInteractable()) {
 				ShowPlayButton();
 
 			}

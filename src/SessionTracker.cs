@@ -14,9 +14,10 @@ public class SessionTracker : MonoBehaviour {
         }
         else {
             DestroyImmediate(gameObject);
+            return;
         }
-        // The counter advances only when Awake runs in build scene 0. A stored 4 makes this launch
-        // 5, and later scenes reuse that value.
+        // The counter advances only when the kept tracker wakes in build scene 0. A stored 4 makes
+        // this launch 5, and later scenes reuse that value.
         if (SceneManager.GetActiveScene().buildIndex == 0) {
             if (PlayerPrefs.HasKey("SessionNumber")) {
                 SessionNumber = PlayerPrefs.GetInt("SessionNumber") + 1;

@@ -55,6 +55,8 @@ public class TopBar_C : MonoBehaviour
     {
         // Tweens are rebuilt on every enable; the third argument snaps the position to whole
         // pixels.
+        showTween.Kill();
+        hideTween.Kill();
         showTween = timerHolder.DOAnchorPosY(timerHolderEndPos.y, 0.5f, true).SetAutoKill(false).Pause().SetEase(Ease.OutBack).OnPlay(() =>
         {
             timerHolder.gameObject.SetActive(true);

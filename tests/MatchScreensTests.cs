@@ -157,8 +157,9 @@ public class MatchScreensTests
 		Assert.Equal (50000, Balance);
 		Assert.Equal (0, Match.gameLevel.GetStarsAchievedInLevel ());
 
+		// A second tap while the first waits to reload spends nothing more.
 		for (int energy = 3; energy >= 0; energy--) {
-			Game.Run ("click ReplayButton", "wait 7");
+			Game.Run ("click ReplayButton", "click ReplayButton", "wait 7");
 			Assert.Equal (energy.ToString (), Object.FindObjectOfType<LivesManager> ().getCurrentLivesMsg ());
 			Assert.Equal (2, Match.gameLevel.levelNumber);
 			Assert.True (Shows ("ContinueButton"));
@@ -170,6 +171,18 @@ public class MatchScreensTests
 		Game.Run ("key Escape");
 		Assert.False (Shows ("OutOfResourceCloseButton"));
 		Assert.True (Shows ("ReplayButton"));
+	}
+
+	[Fact]
+	public void ALostMatchKeepsTheStarOfALaterObjectiveMet ()
+	{
+		// The test level: 185 to chase, two boundaries in a row, and runs by the others (any score meets it).
+		Game.Launch (scene: 2);
+		Game.Run ("wait 6", "click ContinueButton");
+		PlayOn ("AcceptDefeatButton");
+		Game.Run ("click AcceptDefeatButton", "wait 12");
+		GameOver_UI over = Object.FindObjectOfType<GameOver_UI> ();
+		Assert.Equal (new[] { over.goldenStar, over.noStar, over.noStar }, over.starHolders.Select (s => s.sprite));
 	}
 
 	[Fact]

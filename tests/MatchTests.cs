@@ -97,6 +97,18 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void ABoundaryStreakGoesOnThroughAFourButASixStreakEndsThere ()
+	{
+		StartScene ();
+		Ball (0.6f);
+		Ball (0.45f);
+		Ball (0.6f);
+		Ball ();
+		Assert.True (Match.wasConsecutiveBoundaryCountTargetAchieved (3));
+		Assert.False (Match.wasConsecutiveSixCountTargetAchieved (2));
+	}
+
+	[Fact]
 	public void AfterSixBallsTheScorecardShowsAndTheNextOverIsBowled ()
 	{
 		StartScene ();

@@ -42,6 +42,14 @@ public class SplashTests
 		Assert.Equal (2, SessionTracker.SessionNumber);
 		Assert.Equal (50000, StoreManager.GetBalance (StoreManager.COINS_ITEM_ID));
 		Assert.Equal (55, PlayerDataManager.instance.playerData.gameLevels.Count);
+
+		// An unreadable save starts over, with the first coins, and is written anew.
+		File.WriteAllText (Path.Combine (data, "PlayerData.dat"), "not a save");
+		Game.Launch (data);
+		Game.Run ("wait 2.2");
+		Assert.Equal (50000, StoreManager.GetBalance (StoreManager.COINS_ITEM_ID));
+		Assert.Equal (55, PlayerDataManager.instance.playerData.gameLevels.Count);
+		Assert.NotNull (MySerializer.Load<PlayerDataSaveWrapperV1> ("PlayerData.dat"));
 	}
 
 	[Fact]

@@ -17,6 +17,7 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.now + time, rate = repeatRate });
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && (i.cancelled = true));
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName && (i.cancelled = true));
 	}
 
 	public class YieldInstruction { }
