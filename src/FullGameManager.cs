@@ -54,7 +54,7 @@ public class FullGameManager : MonoBehaviour
     public int lastBallRuns = -2;
 
     private int lastOverRuns; // total runs made in the last over
-    private int latsOverRunsTemp;
+    private int lastOverRunsTemp;
     private int currentBowlerNumber = 2;
     public string currentBowler = "F";
     private float[] speeds = new float[6] {.8f, .9f, 1, 1.4f, 1.4f, 1.4f};
@@ -275,7 +275,7 @@ public class FullGameManager : MonoBehaviour
         Debug.Log(GetType().Name + "  " + System.Reflection.MethodBase.GetCurrentMethod().Name);
         // Drawn once and used twice: it picks pace bowler 1 or 3 when a spinner's over ends, and
         // it sets the arm with 1 as right arm.
-        var handOrLegSpinDecide = Random.Range(1, 3);
+        var paceBowlerAndArmPick = Random.Range(1, 3);
 
         if (teamBallsFaced == 0) //for first over
         {
@@ -337,7 +337,7 @@ public class FullGameManager : MonoBehaviour
                     }
                     else
                     {
-                        if (handOrLegSpinDecide == 1)
+                        if (paceBowlerAndArmPick == 1)
                         {
                             currentBowlerNumber = 1;
                         }
@@ -368,7 +368,7 @@ public class FullGameManager : MonoBehaviour
             }
         }
 
-        if (handOrLegSpinDecide == 1)
+        if (paceBowlerAndArmPick == 1)
         {
             rightArmBowler = true;
         }
@@ -1460,7 +1460,7 @@ public class FullGameManager : MonoBehaviour
         if (teamBallsFaced != 0)
         {
             // Overs are balls / 6 as a float. For example, 45 runs off 27 balls is 45 / 4.5 = 10.
-            teamCurrentRunRate = (float) teamRuns / (float) (teamBallsFaced / 6f);
+            teamCurrentRunRate = (float) teamRuns / (teamBallsFaced / 6f);
         }
     }
 
@@ -1477,7 +1477,7 @@ public class FullGameManager : MonoBehaviour
             // Counts only the runs and balls played in this session, not the saved start state.
             // The session-ball count is 0 right after a resume and that gives a division by zero;
             // as float division it is infinity or NaN, not an exception.
-            return ((teamRuns - gameLevel.currentScore) / (float) ((teamBallsFaced - ((gameLevel.oversComplete * 6) + gameLevel.ballsComplete)) / 6f));
+            return ((teamRuns - gameLevel.currentScore) / ((teamBallsFaced - ((gameLevel.oversComplete * 6) + gameLevel.ballsComplete)) / 6f));
         }
         else
 
@@ -1490,7 +1490,7 @@ public class FullGameManager : MonoBehaviour
         {
             // With 12 overs maximum, 60 balls faced and 150 to chase at 90 runs: 60 / (12 / 6) =
             // 30 per over. This is skipped when no balls are left, to avoid dividing by zero.
-            teamRequiredRunRate = (float) (targetToChase - teamRuns) / (float) (((maximumOvers * 6) - teamBallsFaced) / 6f);
+            teamRequiredRunRate = (float) (targetToChase - teamRuns) / (((maximumOvers * 6) - teamBallsFaced) / 6f);
         }
     }
 
@@ -1818,9 +1818,9 @@ public class FullGameManager : MonoBehaviour
     int getsRunsScoredAgainstSpinner()
     {
         int runsScored = 0;
-        foreach (var run in runsScoreAgainstSpinner)
+        foreach (var overRuns in runsScoreAgainstSpinner)
         {
-            runsScored = runsScored + run;
+            runsScored = runsScored + overRuns;
         }
 
         return runsScored;
@@ -1841,9 +1841,9 @@ public class FullGameManager : MonoBehaviour
     int getsRunsScoredAgainstPacer()
     {
         int runsScored = 0;
-        foreach (var run in runsScoreAgainstPacer)
+        foreach (var overRuns in runsScoreAgainstPacer)
         {
-            runsScored = runsScored + run;
+            runsScored = runsScored + overRuns;
         }
 
         return runsScored;
