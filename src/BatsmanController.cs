@@ -622,7 +622,7 @@ public class BatsmanController : MonoBehaviour
         // Both testing overrides skip the real timing, so timeLeft has no effect on the result.
         if (FullGameManager.instance.gameTestingMode == FullGameManager.GameTestingMode.CALMELIX_MODE) {
             myShotTime = ShotTime.FOUR;
-        } else if ((int)FullGameManager.instance.gameTestingMode == 0 && timingTesting) {
+        } else if (FullGameManager.instance.gameTestingMode == FullGameManager.GameTestingMode.FIXED_DELIVERY_TESTING && timingTesting) {
             switch (myTestingShotTime) {
                 case BatsmanController.TestingShotTime.VERY_EARLY: {
                         myShotTime = ShotTime.VERY_EARLY_MISS;
@@ -700,8 +700,8 @@ public class BatsmanController : MonoBehaviour
     /// and 4 is body and stump. Any other code leaves the current colliders as they are. The
     /// caseN_Out values from the shot table are passed here as these codes.
     /// </summary>
-    void setOutColliders(int x){
-        switch(x){
+    void setOutColliders(int colliderCode){
+        switch(colliderCode){
             case 1: {
                 bodyColliderObject.SetActive(true);
                 stumpColliderObject.SetActive(false);
@@ -835,55 +835,54 @@ public class BatsmanController : MonoBehaviour
     }
 
     /// <summary>
-    /// This switches on the numeric value of ShotTime, so reordering that enum silently changes
-    /// which clip each result plays. 7 uses shot7 for both sides and clears the super-shot flag. 13
-    /// reuses the six clips. Any value not listed falls back to the one-run clips.
+    /// SUPER_SHOT uses shot7 for both sides and clears the super-shot flag. NOT_ATTEMPTED reuses
+    /// the six clips. Any value not listed falls back to the one-run clips.
     /// </summary>
     public void setFinalShotClip()
     {
-        switch ((int)myShotTime) {
-            case 7: {
+        switch (myShotTime) {
+            case ShotTime.SUPER_SHOT: {
                     offShot = shot7;
                     onShot = shot7;
                     superShotActivated = false;
                 }
                 break;
-            case 6: {
+            case ShotTime.SIX: {
                     offShot = off6;
                     onShot = on6;
                 }
                 break;
-            case 4: {
+            case ShotTime.FOUR: {
                     offShot = off4;
                     onShot = on4;
                 }
                 break;
-            case 3: {
+            case ShotTime.THREE: {
                     offShot = off3;
                     onShot = on3;
                 }
                 break;
-            case 2: {
+            case ShotTime.TWO: {
                     offShot = off2;
                     onShot = on2;
                 }
                 break;
-            case 1: {
+            case ShotTime.ONE: {
                     offShot = off1;
                     onShot = on1;
                 }
                 break;
-            case 8: {
+            case ShotTime.DEFENSIVE_WRONG_SIDE: {
                     offShot = shot8;
                     onShot = shot8;
                 }
                 break;
-            case 9: {
+            case ShotTime.OFFENSIVE_WRONG_SIDE: {
                     offShot = shot9;
                     onShot = shot9;
                 }
                 break;
-            case 13: {
+            case ShotTime.NOT_ATTEMPTED: {
                     offShot = off6;
                     onShot = on6;
                 }
@@ -960,9 +959,9 @@ public class BatsmanController : MonoBehaviour
             setOutColliders(1);
         }
         myShotTime = ShotTime.NOT_ATTEMPTED;
-        // Test shots replace the shot table only when the testing mode value is 0 and shotTesting
-        // is on.
-        if ((int)FullGameManager.instance.gameTestingMode == 0 && shotTesting) {
+        // Test shots replace the shot table only in FIXED_DELIVERY_TESTING mode with shotTesting
+        // on.
+        if (FullGameManager.instance.gameTestingMode == FullGameManager.GameTestingMode.FIXED_DELIVERY_TESTING && shotTesting) {
             setupTestShots();
         } else {
             allocateShots();

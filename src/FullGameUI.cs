@@ -652,7 +652,7 @@ public class FullGameUI : MonoBehaviour
     private void updateRunsPerBallCommon()
     {
         // Convert ballNumber to 0-5 format (instead of 1-6) and set run value in appropriate run_per_ball_UI element
-        int ballNumber = FullGameManager.instance.ballNumber - 1;
+        int ballIndex = FullGameManager.instance.ballNumber - 1;
 
         // -2 marks a no ball and leaves the slot as it is; -1 marks a wicket. Any other value is
         // written as the run count.
@@ -663,12 +663,12 @@ public class FullGameUI : MonoBehaviour
         else if (FullGameManager.instance.lastBallRuns != -1)
         {
             // Not out, update score normally
-            runsPerBall_UI[ballNumber == -1 ? 5 : ballNumber].text = FullGameManager.instance.lastBallRuns.ToString();
+            runsPerBall_UI[ballIndex == -1 ? 5 : ballIndex].text = FullGameManager.instance.lastBallRuns.ToString();
         }
         else
         {
             // Out, show W instead of run score
-            runsPerBall_UI[ballNumber == -1 ? 5 : ballNumber].text = "W";
+            runsPerBall_UI[ballIndex == -1 ? 5 : ballIndex].text = "W";
         }
     }
     
@@ -912,13 +912,13 @@ public class FullGameUI : MonoBehaviour
         }
         else
         {
-            string bowlerName;
+            string mirroredBowlerType;
             if (currentBowler == "OS")
-                bowlerName = "LS";
+                mirroredBowlerType = "LS";
             else if (currentBowler == "LS")
-                bowlerName = "OS";
+                mirroredBowlerType = "OS";
             else
-                bowlerName = "F";
+                mirroredBowlerType = "F";
         }
     }
     #endregion
@@ -974,9 +974,7 @@ public class FullGameUI : MonoBehaviour
     /// <returns>Display string for the objective</returns>
     public string getObjectivesInStatement(ObjectiveType requiredObjectType, int value)
     {
-        string displayStr = string.Empty;
-
-        return displayStr;
+        return string.Empty;
     }
     #endregion
     
