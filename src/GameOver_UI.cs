@@ -555,8 +555,7 @@ public void startScreenTransition(string levelName)
 
 
     private void playStarAnimationCT() {
-        int starsAchieved = getStarsAchievedCT();
-        StartCoroutine(actualStarAnimationCT(starsAchieved));
+        StartCoroutine(actualStarAnimationCT(getStarsAchievedCT()));
     }
 
     IEnumerator actualStarAnimationCT(int starsAchieved) {
@@ -569,10 +568,10 @@ public void startScreenTransition(string levelName)
     }
 
     int getStarsAchievedCT() {
-        // Progress is runs over the chase target, both cast to float so the division is not
+        // Progress is runs over the chase target, with runs cast to float so the division is not
         // integer division. For example, 110 runs against a target of 150 gives 0.733, which is 2
         // stars.
-        float progress = (((float)FullGameManager.instance.teamRuns / (float)FullGameManager.instance.targetToChase));
+        float progress = (float)FullGameManager.instance.teamRuns / FullGameManager.instance.targetToChase;
         if (progress >= 1) {
             return 3;
         }
