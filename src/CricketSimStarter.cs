@@ -56,26 +56,26 @@ public class CricketSimStarter : MonoBehaviour {
 
 		// Start is a coroutine so it can wait here until prefabs and save data have both loaded;
 		// team setup and level selection below read data that must already exist.
-		yield return new WaitUntil (() => ObtariaPrefabLoader.finishedLoadingPrefabs && PlayerDataManager.finishedLoadingSaveData == true);
+		yield return new WaitUntil (() => ObtariaPrefabLoader.finishedLoadingPrefabs && PlayerDataManager.finishedLoadingSaveData);
 		ObtariaUtils.Log ("Finished Loading all Prefabs and Player Data");
 
 		// The team dictionary must be filled before either branch below, because both look teams
 		// up by key.
 		SetupActualTeams ();
 
-		PlayerDataManager p = null;
-        GameObject g = GameObject.FindGameObjectWithTag("PlayerDataManager");//PlayerDataManager
-		if (g != null) {
-			p = g.GetComponent<PlayerDataManager> ();
+		PlayerDataManager playerDataManager = null;
+        GameObject playerDataManagerObject = GameObject.FindGameObjectWithTag("PlayerDataManager");//PlayerDataManager
+		if (playerDataManagerObject != null) {
+			playerDataManager = playerDataManagerObject.GetComponent<PlayerDataManager> ();
 		}
 
-		if (p != null) {
+		if (playerDataManager != null) {
 			// A PlayerDataManager whose starting scene differs from this scene means the player
 			// came through the menus, so the saved selected level is used; otherwise the scene was
 			// opened directly and the test level runs.
-			if (p.startingSceneNumber != SceneManager.GetActiveScene ().buildIndex) {
+			if (playerDataManager.startingSceneNumber != SceneManager.GetActiveScene ().buildIndex) {
 				Debug.LogWarning ("Running with Selected Level");
-				StartCoroutine (StartNewGame (getPlayerTeam (p.selectedLevel), getOpponentTeam (p.selectedLevel), p.selectedLevel));
+				StartCoroutine (StartNewGame (getPlayerTeam (playerDataManager.selectedLevel), getOpponentTeam (playerDataManager.selectedLevel), playerDataManager.selectedLevel));
 				// yield break stops Start so the test level below is not started as a second game.
 				yield break;
 
@@ -152,155 +152,155 @@ public class CricketSimStarter : MonoBehaviour {
         // Each block below fetches a team by the key just added and gives it a new list; the list
         // variable is reassigned each time, so every team owns its own list.
         TeamDef rangpurRiders = bplTeamsDictionary ["RR"];
-		List<TeamPlayer> rangpurPlayers = new List<TeamPlayer> ();
+		List<TeamPlayer> players = new List<TeamPlayer> ();
 
 
 
 
-        rangpurPlayers.Add(new TeamPlayer("Mashrafe", "Mortaza", "India", "IND", 5, 1f, 0.5f, true, 1, 1, 5, 4, false, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mashrafe", "Mortaza", "India", "IND", 5, 1f, 0.5f, true, 1, 1, 5, 4, false, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Mohammad", "Mithun", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 2, 3, false, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mohammad", "Mithun", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 2, 3, false, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Johnson", "Charles", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, true, true, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Johnson", "Charles", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, true, true, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Chris", "Gayle", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, true, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Chris", "Gayle", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, true, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Shahriar", "Nafees", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Shahriar", "Nafees", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Ziaur", "Rahman", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 2, 3, false, false, false, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Ziaur", "Rahman", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 2, 3, false, false, false, true, BowlingStyle.OFF_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Thisara", "Perera", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, true, true, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Thisara", "Perera", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, true, true, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Samuel", "Badree", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Samuel", "Badree", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Abdur", "Razzak", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Abdur", "Razzak", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Rubel", "Hossain", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, true, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Rubel", "Hossain", "India", "IND", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, true, false, false, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Elias", "Sunny", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, false, false, false, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Elias", "Sunny", "India", "IND", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, false, false, false, true, BowlingStyle.FAST));
 
         // Rangpur Riders gets eleven players; every other team below gets six.
-        rangpurRiders.teamPlayers = rangpurPlayers;
+        rangpurRiders.teamPlayers = players;
 
 
 		TeamDef chittagongVipers = bplTeamsDictionary ["CHV"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Taksin", "Ahmad", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Taksin", "Ahmad", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 3, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Subhshis", "Roy", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Subhshis", "Roy", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Somya", "Sarkaar", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Somya", "Sarkaar", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Aluaddin", "Baub", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Aluaddin", "Baub", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Tanvir", "Haider", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Tanvir", "Haider", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Sajnamul", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, false, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Sajnamul", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, false, BowlingStyle.OFF_SPIN));
 
-        chittagongVipers.teamPlayers = rangpurPlayers;
+        chittagongVipers.teamPlayers = players;
 
 		TeamDef comillaViceroys = bplTeamsDictionary ["COV"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Mohammed", "Safiuddin", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mohammed", "Safiuddin", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Mehdi", "Hassan ", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mehdi", "Hassan ", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Ala-min", "Hossain", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Ala-min", "Hossain", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Imraan", "Khaan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Imraan", "Khaan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Araffat", "Sonny", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Araffat", "Sonny", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Rashid", "Khan", "Afghanistan", "AFG", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Rashid", "Khan", "Afghanistan", "AFG", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, true, BowlingStyle.OFF_SPIN));
 
-        comillaViceroys.teamPlayers = rangpurPlayers;
+        comillaViceroys.teamPlayers = players;
 
 		TeamDef dhakaDynamos = bplTeamsDictionary ["DD"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Mohammed", "Amir", "Pakistan", "PAK", 4, 0.5f, 0.5f, false, 1, 1, 1, 3, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mohammed", "Amir", "Pakistan", "PAK", 4, 0.5f, 0.5f, false, 1, 1, 1, 3, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Mohahmmed", "Shahid", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mohahmmed", "Shahid", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Abu", "Haider", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Abu", "Haider", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Kevin", "Couper", "West Indies", "WI", 4, 0.5f, 0.5f, false, 1, 1, 4, 1, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Kevin", "Couper", "West Indies", "WI", 4, 0.5f, 0.5f, false, 1, 1, 4, 1, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Salqain", "Sajib", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Salqain", "Sajib", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Suneil", "Naraine", "West Indies", "WI", 4, 0.5f, 0.5f, true, 1, 1, 3, 1, false, false, true, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Suneil", "Naraine", "West Indies", "WI", 4, 0.5f, 0.5f, true, 1, 1, 3, 1, false, false, true, true, BowlingStyle.OFF_SPIN));
 
-        dhakaDynamos.teamPlayers = rangpurPlayers;
+        dhakaDynamos.teamPlayers = players;
 
 		TeamDef khulnaTigers = bplTeamsDictionary ["KHT"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Juanid", "Khna", "Pakistan", "PAK", 4, 0.5f, 0.5f, false, 1, 1, 1, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Juanid", "Khna", "Pakistan", "PAK", 4, 0.5f, 0.5f, false, 1, 1, 1, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Kyel", "Abobtt", "South Africa", "SA", 4, 0.5f, 0.5f, true, 1, 1, 1, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Kyel", "Abobtt", "South Africa", "SA", 4, 0.5f, 0.5f, true, 1, 1, 1, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Calros", "Brathwaite", "West Indies", "WI", 4, 0.5f, 0.5f, false, 1, 1, 4, 1, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Calros", "Brathwaite", "West Indies", "WI", 4, 0.5f, 0.5f, false, 1, 1, 4, 1, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Mutkar", "Ali", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mutkar", "Ali", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Mohsarraf", "Hossain", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Mohsarraf", "Hossain", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Mamhudullah", "Riayd", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Mamhudullah", "Riayd", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
 
-        khulnaTigers.teamPlayers = rangpurPlayers;
+        khulnaTigers.teamPlayers = players;
 
 		TeamDef rajshahiKnights = bplTeamsDictionary ["RK"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Mutsafizur", "Ramhan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Mutsafizur", "Ramhan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Hossain", "Ali", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Hossain", "Ali", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Moahmmad", "Sammi", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Moahmmad", "Sammi", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Kersick", "Williams", "West Indies", "WI", 4, 0.5f, 0.5f, false, 1, 1, 4, 1, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Kersick", "Williams", "West Indies", "WI", 4, 0.5f, 0.5f, false, 1, 1, 4, 1, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Naeim", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Naeim", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Mehdy", "Hassan ", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Mehdy", "Hassan ", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
 
-        rajshahiKnights.teamPlayers = rangpurPlayers;
+        rajshahiKnights.teamPlayers = players;
 
 		TeamDef sylhetSupers = bplTeamsDictionary ["SS"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Abull", "Hassan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Abull", "Hassan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Muhammad", "Shareef", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Muhammad", "Shareef", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Karmul", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Karmul", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Krishmaar", "Santokie", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 4, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Krishmaar", "Santokie", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 4, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Sabbir", "Ramhan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Sabbir", "Ramhan", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, true, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Baabar", "Azam", "Pakistan", "PAK", 4, 0.5f, 0.5f, true, 1, 1, 2, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Baabar", "Azam", "Pakistan", "PAK", 4, 0.5f, 0.5f, true, 1, 1, 2, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
 
-        sylhetSupers.teamPlayers = rangpurPlayers;
+        sylhetSupers.teamPlayers = players;
 
 		TeamDef barisalBeasts = bplTeamsDictionary ["BB"];
-		rangpurPlayers = new List<TeamPlayer> ();
+		players = new List<TeamPlayer> ();
 
-        rangpurPlayers.Add(new TeamPlayer("Karmul", "Isalm", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Karmul", "Isalm", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Abu", "Hiedr", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Abu", "Hiedr", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 3, 4, false, false, true, false, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Al-ameen", "Hussain", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Al-ameen", "Hussain", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 2, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Raayd", "Emirt", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
+        players.Add(new TeamPlayer("Raayd", "Emirt", "Bangladesh", "BAN", 4, 0.5f, 0.5f, false, 1, 1, 3, 4, false, false, true, true, BowlingStyle.FAST));
 
-        rangpurPlayers.Add(new TeamPlayer("Tajiul", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
+        players.Add(new TeamPlayer("Tajiul", "Islam", "Bangladesh", "BAN", 4, 0.5f, 0.5f, true, 1, 1, 2, 4, false, false, true, false, BowlingStyle.LEG_SPIN));
 
-        rangpurPlayers.Add(new TeamPlayer("Dilshaan", "Muanweera", "Sri Lanka", "SL", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
+        players.Add(new TeamPlayer("Dilshaan", "Muanweera", "Sri Lanka", "SL", 4, 0.5f, 0.5f, true, 1, 1, 3, 3, false, false, true, true, BowlingStyle.OFF_SPIN));
 
-        barisalBeasts.teamPlayers = rangpurPlayers;
+        barisalBeasts.teamPlayers = players;
     }
 
 	/// <summary>

@@ -191,8 +191,8 @@ public class KitColor : MonoBehaviour {
     /// after everything has already been hidden.
     /// </summary>
     private void activateDeactivateGameObject (List<GameObject> parts, int partNumber) {
-        foreach (GameObject head in parts) {
-            head.SetActive(false);
+        foreach (GameObject part in parts) {
+            part.SetActive(false);
         }
         parts[partNumber].SetActive(true);
     }

@@ -32,7 +32,7 @@ public class LevelManager_C : MonoBehaviour
 	public RectTransform lockedMsg;
 	public CanvasGroup lockedMsgRt;
 	Sequence lockedMsgSequence;
-	Tweener t;
+	Tweener lockedMsgRiseTween;
 
 	int currentUnlockedLevel;
 	int currentLevelMapPage;
@@ -133,10 +133,10 @@ public class LevelManager_C : MonoBehaviour
 
 		// A still-running rise from an earlier tap is killed so two tweens never drive the same Y
 		// position at once.
-		if (t != null && t.IsPlaying ()) {
-			t.Kill ();
+		if (lockedMsgRiseTween != null && lockedMsgRiseTween.IsPlaying ()) {
+			lockedMsgRiseTween.Kill ();
 		}
-		t = lockedMsg.DOAnchorPosY (startPos.y + GetComponent<RectTransform> ().anchoredPosition.y + 70f + ObtariaConfig.MAP_UNLOCKED_TEXT_POS_ADJUSTMENT.y, 1.5f, true).SetEase (Ease.OutExpo);
+		lockedMsgRiseTween = lockedMsg.DOAnchorPosY (startPos.y + GetComponent<RectTransform> ().anchoredPosition.y + 70f + ObtariaConfig.MAP_UNLOCKED_TEXT_POS_ADJUSTMENT.y, 1.5f, true).SetEase (Ease.OutExpo);
 		lockedMsgSequence.Restart (true);
 	}
 
@@ -233,8 +233,8 @@ public class LevelManager_C : MonoBehaviour
 			new Vector3 (endPos.x - 70f, endPos.y - 90f, 0)
 		};
 
-		foreach (Vector3 hex in virat_Pos) {
-			ObtariaUtils.Log (string.Format ("Calculated Pos - {0}", hex.ToString ()));
+		foreach (Vector3 calculatedPos in virat_Pos) {
+			ObtariaUtils.Log (string.Format ("Calculated Pos - {0}", calculatedPos.ToString ()));
 		}
 
 		viratIcon.anchoredPosition = virat_Pos [0];
