@@ -50,10 +50,7 @@ public class MainMenu_M : MonoBehaviour
 		screenTransition.Init ();
 		screenTransition.ShowPanel ();
 		yield return new WaitUntil (() => {
-			bool FinishedLoadingPrefabs_and_PlayerData = true;
-			// This compares the save flag with true and then ands the result with the prefab flag,
-			// which is the same as requiring both flags to be true.
-			return ObtariaPrefabLoader.finishedLoadingPrefabs && PlayerDataManager.finishedLoadingSaveData == FinishedLoadingPrefabs_and_PlayerData;
+			return ObtariaPrefabLoader.finishedLoadingPrefabs && PlayerDataManager.finishedLoadingSaveData;
 		});
 		ObtariaUtils.Log ("Finished Loading all Prefabs and Player Data");
 		ObtariaUtils.LogWarning (GetType ().Name + "  " + MethodBase.GetCurrentMethod ().Name);

@@ -164,8 +164,7 @@ public class MatchSimulator : MonoBehaviour
             game.ballNumber = 0;
         }
 
-        bool isWon = game.teamRuns >= game.targetToChase;
-        return isWon;
+        return game.teamRuns >= game.targetToChase;
     }
 
     /// <summary>

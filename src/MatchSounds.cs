@@ -48,18 +48,18 @@ public class MatchSounds : MonoBehaviour
 
     int GetRandomCrowdChatterClip()
     {
-        int number;
+        int clipNumber;
         // Clip 0 plays about 60% of the time and clip 1 the rest, so crowdChatterClips needs at
         // least two entries.
         if(UnityEngine.Random.value < 0.6f)
         {
-            number = 0;
+            clipNumber = 0;
         }
         else
         {
-            number = 1;
+            clipNumber = 1;
         }
-        return number;
+        return clipNumber;
     }
 
     private void BallColliderDetect_BallHitBatCallback()

@@ -46,7 +46,7 @@ public class SceneAsyncLoader_C: MonoBehaviour {
 		if(loadingBar != null) { 
 			// Divides by 100 in float to map the percentage onto fillAmount. For example, 60 gives
 			// 0.6.
-			loadingBar.fillAmount = (float)(sceneAsyncLoader_M.loadPercentage/100);
+			loadingBar.fillAmount = sceneAsyncLoader_M.loadPercentage/100;
 		}
 
 		if(playButton != null) {

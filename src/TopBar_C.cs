@@ -86,8 +86,9 @@ public class TopBar_C : MonoBehaviour
 
     void OnEnergyChanged(string currentEnergyCount)
     {
-        // Full means the string "∞" or "5"; any other text counts as not full and shows the timer.
-        if (currentEnergyCount == "∞" || currentEnergyCount == 5.ToString())
+        // Full means the string "∞" or STARTING_ENERGY_BALANCE; any other text counts as not full
+        // and shows the timer.
+        if (currentEnergyCount == "∞" || currentEnergyCount == ObtariaConfig.STARTING_ENERGY_BALANCE.ToString())
         {
             ObtariaUtils.Log("Energy Full Reached - " + currentEnergyCount);
             // The position check skips restarting a tween when the holder is already where it
