@@ -50,8 +50,7 @@ public class BodyHit1 : MonoBehaviour
                     ballCollider.enabled = false;
                     // Keeps the mesh's x and z and puts the ball 0.015 above the ground for the
                     // bounce.
-                    Vector3 tempPos = new Vector3(ball5Mesh.gameObject.transform.position.x, 0.015f, ball5Mesh.gameObject.transform.position.z);
-                    transform.position = tempPos;
+                    transform.position = new Vector3(ball5Mesh.gameObject.transform.position.x, 0.015f, ball5Mesh.gameObject.transform.position.z);
                     anim.SetTrigger("bounce");
                     ball5Shadow.SetActive(true);
                 }

@@ -12,6 +12,6 @@ public class BowlerStartScreen_UI : MonoBehaviour
     public Text wickets_UI;
     public Text economy_UI;
 
-    public void UpdateUI(TeamPlayer b) {
+    public void UpdateUI(TeamPlayer bowler) {
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 public class CameraCore
 {
     private SnapCameraSetting otwSpin, otwFast, rtwSpin, rtwFast;
-    private ContinueCameraSetting otwSpin2, otwFast2, rtwSpin2, rtwFast2;
+    private ContinueCameraSetting otwSpinContinue, otwFastContinue, rtwSpinContinue, rtwFastContinue;
 
     public CameraCore()
     {
@@ -24,10 +24,10 @@ public class CameraCore
 
         // Continue presets have no start values, so they resume from wherever the snap preset left
         // the camera; both spin presets are identical.
-        otwSpin2 = new ContinueCameraSetting(new Vector3(0f, 0.33f, -1.5f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
-        otwFast2 = new ContinueCameraSetting(new Vector3(-0.05f, 0.33f, -1.6f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
-        rtwSpin2 = new ContinueCameraSetting(new Vector3(0f, 0.33f, -1.5f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
-        rtwFast2 = new ContinueCameraSetting(new Vector3(0.05f, 0.33f, -1.6f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
+        otwSpinContinue = new ContinueCameraSetting(new Vector3(0f, 0.33f, -1.5f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
+        otwFastContinue = new ContinueCameraSetting(new Vector3(-0.05f, 0.33f, -1.6f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
+        rtwSpinContinue = new ContinueCameraSetting(new Vector3(0f, 0.33f, -1.5f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
+        rtwFastContinue = new ContinueCameraSetting(new Vector3(0.05f, 0.33f, -1.6f), new Vector3(10.55f, 0f, 0f), 22f, 1.5f);
     }
 
     /// <summary>
@@ -65,22 +65,22 @@ public class CameraCore
         {
             if (isSpin)
             {
-                return otwSpin2;
+                return otwSpinContinue;
             }
             else
             {
-                return otwFast2;
+                return otwFastContinue;
             }
         }
         else
         {
             if (isSpin)
             {
-                return rtwSpin2;
+                return rtwSpinContinue;
             }
             else
             {
-                return rtwFast2;
+                return rtwFastContinue;
             }
         }
     }

@@ -25,17 +25,17 @@ public class ObjectEnablerDisabler : MonoBehaviour
 
     private void EnableDesiredGameObjects()
     {
-        foreach(GameObject x in enabledObjects)
+        foreach(GameObject objectToEnable in enabledObjects)
         {
-            x.SetActive(true);
+            objectToEnable.SetActive(true);
         }
     }
 
     private void DisableDesiredGameObjects()
     {
-        foreach (GameObject x in disabledObjects)
+        foreach (GameObject objectToDisable in disabledObjects)
         {
-            x.SetActive(false);
+            objectToDisable.SetActive(false);
         }
     }
 }

@@ -25,14 +25,14 @@ public class ObtariaPrefabLoader : MonoBehaviour {
 		Debug.LogWarning(this.GetType().Name + "  " + MethodInfo.GetCurrentMethod().Name);
 
 		finishedLoadingPrefabs = false;
-		foreach(GameObject g in managerPrefabs) {
+		foreach(GameObject managerPrefab in managerPrefabs) {
 			// Skips a manager when an object with its name, or with the name Unity gives a clone,
 			// already exists, so entering this scene again does not spawn duplicates.
-			if((GameObject.Find(g.name) == null) && (GameObject.Find(g.name + "(Clone)") == null)) {
-				Instantiate(g);
+			if((GameObject.Find(managerPrefab.name) == null) && (GameObject.Find(managerPrefab.name + "(Clone)") == null)) {
+				Instantiate(managerPrefab);
 			}
 			else {
-				Debug.Log(g.name + " already exists");
+				Debug.Log(managerPrefab.name + " already exists");
 			}
 		}
 		finishedLoadingPrefabs = true;
