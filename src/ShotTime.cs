@@ -1,7 +1,6 @@
 /// <summary>
-/// The result of a tap. BatsmanController.setFinalShotClip switches on the numbers, so the run
-/// results carry their run count, 7 is the super shot and 8 to 10 are the out results that pair
-/// with the shot table's case8_Out, case9_Out and case10_Out.
+/// The result of a tap. The run results carry their run count, 7 is the super shot and 8 to 10
+/// are the out results that pair with the shot table's case8_Out, case9_Out and case10_Out.
 /// </summary>
 public enum ShotTime
 {

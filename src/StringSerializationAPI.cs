@@ -16,10 +16,10 @@ public static class StringSerializationAPI
 
     public static object Deserialize(System.Type type, string serializedState)
     {
-        // parse the json data
+        // step 1: parse the json data
         fsData data = fsJsonParser.Parse(serializedState);
 
-        // deserialize the data
+        // step 2: deserialize the data
         object deserialized = null;
         _serializer.TryDeserialize(data, type, ref deserialized).AssertSuccessWithoutWarnings();
 

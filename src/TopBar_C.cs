@@ -86,8 +86,7 @@ public class TopBar_C : MonoBehaviour
 
     void OnEnergyChanged(string currentEnergyCount)
     {
-        // Full means the string "∞" or STARTING_ENERGY_BALANCE; any other text counts as not full
-        // and shows the timer.
+        // Full means the string "∞" or the full energy count; any other text shows the timer.
         if (currentEnergyCount == "∞" || currentEnergyCount == ObtariaConfig.STARTING_ENERGY_BALANCE.ToString())
         {
             ObtariaUtils.Log("Energy Full Reached - " + currentEnergyCount);
